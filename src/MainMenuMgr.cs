@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Scene manager of MainMenu: gives back lives that are due and resets the Google versus state.
+/// </summary>
+public class MainMenuMgr : MonoBehaviour {
+
+	public string mGoogleInvite;
+
+	public void HeartCheck()
+	{
+	}
+
+	public void GoogleMultiCtrl()
+	{
+	}
+}
