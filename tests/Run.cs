@@ -1,0 +1,28 @@
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+/// <summary>Runs the example program, as a user would, on a scene with the given input; returns what it printed.</summary>
+public static class Run
+{
+	public static string Example(string args, params string[] input)
+	{
+		var start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(System.AppContext.BaseDirectory, "example.dll") + "\" " + args)
+		{
+			RedirectStandardInput = true,
+			RedirectStandardOutput = true,
+			RedirectStandardError = true,
+			UseShellExecute = false,
+		};
+		using (Process p = Process.Start(start))
+		{
+			p.StandardInput.Write(string.Join("\n", input) + "\n");
+			p.StandardInput.Close();
+			var error = p.StandardError.ReadToEndAsync();
+			string output = p.StandardOutput.ReadToEnd();
+			Assert.True(p.WaitForExit(120000), "the example did not end");
+			Assert.True(p.ExitCode == 0, "exit " + p.ExitCode + ": " + error.Result);
+			return output;
+		}
+	}
+}
