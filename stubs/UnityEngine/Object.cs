@@ -162,7 +162,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (this is MonoBehaviour && t.Namespace != "UnityEngine" && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-					if (f.IsNotSerialized || f.IsInitOnly && t.Namespace == "UnityEngine") continue;
+					if (f.IsInitOnly && t.Namespace == "UnityEngine") continue;
 					object v = f.GetValue(this);
 					if (v is Array && !(v is byte[])) v = ((Array)v).Clone();
 					else if (v is Material) v = ((Material)v).Copy();
