@@ -70,13 +70,14 @@ namespace UnityEngine
 		[Obsolete("Use activeSelf or SetActive")]
 		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
-		/// <summary>Activating runs Awake and OnEnable of the scripts it wakes; deactivating runs OnDisable and stops their coroutines.</summary>
+		/// <summary>Activating runs Awake and OnEnable of the scripts it wakes; deactivating runs OnDisable (the object already
+		/// inactive, as in Unity) and stops their coroutines.</summary>
 		public void SetActive(bool value)
 		{
 			if (activeSelfValue == value) return;
 			bool was = activeInHierarchy;
-			if (!value) Engine.Deactivate(this, was);
 			activeSelfValue = value;
+			if (!value && was) Engine.Deactivate(this, was);
 			if (value && activeInHierarchy && !Engine.loading) Engine.Activate(this);
 		}
 
