@@ -85,6 +85,14 @@ public static class BluetoothMultiplayerAndroid
 		Engine.Post(() => BluetoothMultiplayerAndroidManager.Raise(BluetoothMultiplayerAndroidManager.onBluetoothClientConnectedEvent, device));
 		Network.PeerJoined();
 	}
+
+	/// <summary>Host side: the other phone leaves. The link drops first (the plug-in's event), then Unity's connection.</summary>
+	public static void PeerLeaves()
+	{
+		var device = new BluetoothDevice { name = "peer", address = "peer" };
+		if (mode == BluetoothMultiplayerMode.Server) Engine.Post(() => { BluetoothMultiplayerAndroidManager.Raise(BluetoothMultiplayerAndroidManager.onBluetoothClientDisconnectedEvent, device); Network.PeerLeft(); });
+		else if (mode == BluetoothMultiplayerMode.Client) Engine.Post(() => { BluetoothMultiplayerAndroidManager.Raise(BluetoothMultiplayerAndroidManager.onBluetoothDisconnectedFromServerEvent, device); Network.PeerLeft(); });
+	}
 }
 
 public static class BluetoothMultiplayerAndroidManager
