@@ -44,6 +44,11 @@ public class BluetoothMultiplayerAndroidDemoGui : MonoBehaviour
 
 	public AudioClip mVsStartSnd;
 	private bool mVsSoundOneShoht;
+
+	// Result screens: win, lose, and the notice that the link dropped during the round.
+	public GameObject mWinScreen;
+	public GameObject mLoseScreen;
+	public GameObject mEndScreen;
 	#endregion
 
     private bool _initResult;
@@ -250,13 +255,9 @@ public class BluetoothMultiplayerAndroidDemoGui : MonoBehaviour
 						// at the same time.
 						mBtnChallengerParent.collider.enabled = false;
 						mBtnAcceptParent.collider.enabled = false;
-						// These four languages use the system-font Android texts; every other
-						// language, and every other platform, uses the EZ GUI texts.
-						if(Application.platform==RuntimePlatform.Android
-						   && (Application.systemLanguage == SystemLanguage.Korean
-						   || Application.systemLanguage == SystemLanguage.Arabic
-						   || Application.systemLanguage == SystemLanguage.Japanese
-						   || Application.systemLanguage == SystemLanguage.Chinese))
+						// On Android every language uses the system-font texts (BluetoothVsTextMgr hides the
+						// EZ GUI set there); every other platform uses the EZ GUI texts.
+						if(Application.platform==RuntimePlatform.Android)
 						{
 							GameObject.Find("AndroidSearchText").SetActive(false);
 							GameObject.Find("AndroidSearchWaitText").renderer.enabled = true;
@@ -295,9 +296,7 @@ public class BluetoothMultiplayerAndroidDemoGui : MonoBehaviour
 					    }
 						mBtnAcceptParent.collider.enabled = false;
 						mBtnChallengerParent.collider.enabled = false;
-						if(Application.platform==RuntimePlatform.Android
-						   && (Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Arabic
-						   || Application.systemLanguage == SystemLanguage.Japanese || Application.systemLanguage == SystemLanguage.Chinese))
+						if(Application.platform==RuntimePlatform.Android)
 						{
 							GameObject.Find("AndroidAcceptText").SetActive(false);
 							GameObject.Find("AndroidAcceptWaitText").renderer.enabled = true;
@@ -344,6 +343,15 @@ public class BluetoothMultiplayerAndroidDemoGui : MonoBehaviour
 				PlayerPrefs.SetInt("Heart", mGlobalData.mHeartCnt);
 				GameObject.Find("BluetoothButton").SetActive(false);
 			}
+
+        // This phone's triple clear ends the round with the win screen, its dead zone with the
+        // lose screen; the first one shown stays.
+        if ((GlobalData.mBluetoothGameOver || GlobalData.isDeadGameOver) && !mWinScreen.activeSelf && !mLoseScreen.activeSelf)
+        {
+            mGlobalData.mAfterHour = System.DateTime.Now.Hour;
+            mGlobalData.mAfterMinute = System.DateTime.Now.Minute;
+            (GlobalData.mBluetoothGameOver ? mWinScreen : mLoseScreen).SetActive(true);
+        }
     }
 
     /// <summary>
@@ -380,13 +388,14 @@ public class BluetoothMultiplayerAndroidDemoGui : MonoBehaviour
 
     void OnPlayerDisconnected(NetworkPlayer player)
 	{
-		// TimeText missing is taken to mean the round has not started, so the Bluetooth game loses
-		// focus only in that case.
+		// TimeText is gone once the countdown has ended, so a drop during the round loses focus
+		// and shows the interrupted notice.
 		if(GameObject.Find("TimeText") == null)
 		{
 			if(GlobalData.mBluetoothCheck)
 			{
 				GlobalData.mBluetoothGameFocus = false;
+				mEndScreen.SetActive(true);
 			}
 		}
         // Removes the departed player's buffered RPCs and network objects, so they are not
@@ -407,6 +416,7 @@ public class BluetoothMultiplayerAndroidDemoGui : MonoBehaviour
 			if(GlobalData.mBluetoothCheck)
 			{
 				GlobalData.mBluetoothGameFocus = false;
+				mEndScreen.SetActive(true);
 			}
 		}
         BluetoothMultiplayerAndroid.Disconnect();
