@@ -37,6 +37,8 @@ public class TimeText : MonoBehaviour {
 			}
 			else{
 				if(mTime <= 0.0f ){
+					GlobalData.GetInstance().mBeforeHour = System.DateTime.Now.Hour;
+					GlobalData.GetInstance().mBeforeMinute = System.DateTime.Now.Minute;
 					gameObject.SetActive(false);
 				}
 			}
