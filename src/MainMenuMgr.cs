@@ -13,5 +13,8 @@ public class MainMenuMgr : MonoBehaviour {
 
 	public void GoogleMultiCtrl()
 	{
+		GlobalData.mGoogleMultiCheck = false;
+		GlobalData.isConnectGoogleMulti = false;
+		GlobalData.GetInstance().isInvate = false;
 	}
 }
