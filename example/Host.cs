@@ -5,6 +5,15 @@
 //   send OBJECT METHOD [TEXT] a native or plug-in message to a scene object
 //   pref KEY VALUE            saved data (a whole number is saved as an int, anything else as a string)
 //   show [NAME]               the scene, score, hearts, time scale and texts shown; or one object
+//   show pref KEY             one saved value
+// The other phone's and the user's part in versus play:
+//   bt on|off                 the user turns this phone's Bluetooth on or off
+//   bt pick NAME              the user picks a device from the shown list
+//   bt join NAME              another phone joins this phone's game (while it listens)
+//   bt leave                  the other phone leaves: the link drops
+//   gpg receive TEXT          a message from the other player in the Google Play room
+//   global FIELD VALUE        sets a GlobalData field as code outside this project would (the menu's
+//                             versus choices, the sign-in's name), or as a round end the scene can't reach
 using System;
 using System.Globalization;
 using System.Linq;
@@ -26,7 +35,10 @@ public class Host
 			case "swipe": Press(Num(w[1]), Num(w[2])); Move(Num(w[3]), Num(w[4])); Release(); break;
 			case "send": Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
 			case "pref": Pref(w[1], string.Join(" ", w.Skip(2))); break;
-			case "show": Console.WriteLine(w.Length > 1 ? Show.Object(string.Join(" ", w.Skip(1))) : Show.Scene()); break;
+			case "show": Console.WriteLine(w.Length > 2 && w[1] == "pref" ? Show.Pref(w[2]) : w.Length > 1 ? Show.Object(string.Join(" ", w.Skip(1))) : Show.Scene()); break;
+			case "bt": Bluetooth(w); break;
+			case "gpg" when w.Length > 1 && w[1] == "receive": GPGMultiplayerManager.Receive("other", System.Text.Encoding.UTF8.GetBytes(string.Join(" ", w.Skip(2)))); break;
+			case "global": Global(w[1], string.Join(" ", w.Skip(2))); break;
 			default: Console.WriteLine("unknown command: " + w[0]); break;
 		}
 	}
@@ -55,6 +67,20 @@ public class Host
 		GameObject go = GameObject.Find(name);
 		if (go == null) Console.WriteLine("no object " + name);
 		else go.SendMessage(method, text);
+	}
+
+	static void Bluetooth(string[] w)
+	{
+		if (w[1] == "on" || w[1] == "off") BluetoothMultiplayerAndroid.SetAdapter(w[1] == "on");
+		else if (w[1] == "pick") BluetoothMultiplayerAndroid.PickDevice(w[2]);
+		else if (w[1] == "join") BluetoothMultiplayerAndroid.ClientJoins(w[2]);
+		else if (w[1] == "leave") BluetoothMultiplayerAndroid.PeerLeaves();
+	}
+
+	static void Global(string name, string value)
+	{
+		var f = typeof(GlobalData).GetField(name);
+		f.SetValue(f.IsStatic ? null : GlobalData.GetInstance(), Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
 	}
 
 	static void Pref(string key, string value)

@@ -16,6 +16,14 @@ public static class Show
 			"hearts " + data.mHeartCnt,
 			"timescale " + Time.timeScale.ToString(CultureInfo.InvariantCulture),
 		};
+		if (GlobalData.mBluetoothCheck)
+			lines.Add("bluetooth " + BluetoothMultiplayerAndroid.CurrentMode() + (BluetoothMultiplayerAndroid.adapterEnabled ? "" : ", adapter off")
+				+ (BluetoothMultiplayerAndroid.deviceListShown ? ", device list shown" : "") + (Network.isServer ? ", network server" : Network.isClient ? ", network client" : ""));
+		var menu = GameObject.Find("MainMenuMgr");
+		if (GlobalData.mGoogleMultiCheck || !GPGMultiplayer.inRoom)
+			lines.Add("google " + (GlobalData.mGoogleMultiCheck ? "versus" : "idle") + (GPGMultiplayer.inRoom ? "" : ", left room") + (data.mGoogleGameInProgress ? ", game in progress" : "")
+				+ (menu != null && menu.GetComponent<MainMenuMgr>().mGoogleInvite != null ? ", invite " + menu.GetComponent<MainMenuMgr>().mGoogleInvite : "")
+				+ string.Concat(GPGMultiplayer.sent.GroupBy(m => System.Text.Encoding.UTF8.GetString(m)).Select(g => ", sent " + g.Key + " x" + g.Count())));
 		foreach (GameObject go in Engine.Alive())
 		{
 			if (!go.activeInHierarchy) continue;
@@ -44,6 +52,11 @@ public static class Show
 		if (text != null) parts.Add("text " + text.Replace("\n", "\\n"));
 		if (t.childCount > 0) parts.Add("children " + string.Join(", ", Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).name)));
 		return string.Join("\n", parts);
+	}
+
+	public static string Pref(string key)
+	{
+		return "pref " + key + " " + (PlayerPrefs.HasKey(key) ? PlayerPrefs.GetString(key, null) ?? PlayerPrefs.GetInt(key).ToString() : "(none)");
 	}
 
 	static string TextOf(GameObject go)
