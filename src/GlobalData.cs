@@ -296,6 +296,41 @@ public class GlobalData{
 	void InitData()
 	{
 		LoadLevleData();
+		// Hearts left from the last run, saved where they are spent and given back.
+		mHeartCnt = PlayerPrefs.GetInt("Heart", mHeartCnt);
+	}
+
+	/// <summary>
+	/// Gives the lives due since the saved clock ("Hour", "Minute"), one per mHeartPlusTime minutes,
+	/// never above the table's HeartCnt; saves "Heart", and while hearts stay below full moves the
+	/// clock on by the time of the lives given.
+	/// </summary>
+	public void HeartCheck()
+	{
+		int heartMax = ((GameData)mGlobalGameDataLevelList[mGlobalGameDataLevelList.Count - 1])._HeartCnt;
+		System.DateTime now = System.DateTime.Now;
+		System.DateTime saved = now.Date.AddHours(PlayerPrefs.GetInt("Hour")).AddMinutes(PlayerPrefs.GetInt("Minute"));
+		if(saved > now)
+		{
+			saved = saved.AddDays(-1);
+		}
+		// HeartPlusTime's countdown reads 00:00 one second before the full time, and calls here then.
+		int due = ((int)(now - saved).TotalSeconds + 1) / (mHeartPlusTime * 60);
+		if(due <= 0 || mHeartCnt >= heartMax)
+		{
+			return;
+		}
+		mHeartCnt = System.Math.Min(heartMax, mHeartCnt + due);
+		PlayerPrefs.SetInt("Heart", mHeartCnt);
+		if(mHeartCnt < heartMax)
+		{
+			saved = saved.AddMinutes(due * mHeartPlusTime);
+			PlayerPrefs.SetInt("Year", saved.Year);
+			PlayerPrefs.SetInt("Month", saved.Month);
+			PlayerPrefs.SetInt("Day", saved.Day);
+			PlayerPrefs.SetInt("Hour", saved.Hour);
+			PlayerPrefs.SetInt("Minute", saved.Minute);
+		}
 	}
 
 	public bool BluePrintBlockMoveCheck

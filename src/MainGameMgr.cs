@@ -9,5 +9,6 @@ public class MainGameMgr : MonoBehaviour {
 
 	public void HeartCheck()
 	{
+		GlobalData.GetInstance().HeartCheck();
 	}
 }

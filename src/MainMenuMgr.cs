@@ -9,6 +9,7 @@ public class MainMenuMgr : MonoBehaviour {
 
 	public void HeartCheck()
 	{
+		GlobalData.GetInstance().HeartCheck();
 	}
 
 	public void GoogleMultiCtrl()
