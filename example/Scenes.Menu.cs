@@ -5,9 +5,117 @@ public static partial class Scenes
 {
 	static void MainMenu()
 	{
+		MenuDemo();
+		Script<MainMenuMgr>(Obj("MainMenuMgr"));
+
+		// Background stars: the first two start on menu rectangles (title, left button), the third off them.
+		Script<StarMainGame>(Obj("StarBackGround0", 0, 350, 80));
+		Script<StarMainGame>(Obj("StarBackGround1", -150, -100, 80));
+		Script<StarMainGame>(Obj("StarBackGround2", 250, 500, 80));
+
+		// Lives: the countdown to the next one, and the notice of the time left (a panel a tap closes).
+		GameObject heartTime = Obj("HeartPlusTime", 250, 590);
+		Script<HeartPlusTime>(heartTime).mHeartPlusText = Text<SpriteText>("HeartPlusText", 250, 590, heartTime);
+		GameObject notice = Obj("HeartMissing", 0, 0, 1);
+		Box(notice, 600, 300, depth: 2);
+		var missing = Script<HeartMissing>(notice);
+		missing.mPcHeartText = Text<SpriteText>("PcHeartText", 0, 0, notice);
+		missing.mAndroidHeartText = Text<SysFontText>("AndroidHeartText", 0, 0, notice);
 	}
 
 	static void SingleGame()
 	{
+		GameObject[] anchors = MenuDemo();
+		var mgr = Script<SingleGameMgr>(Obj("SingleGameMgr"));
+		// The menu items slide off: shop, hearts and settings to the right, ranking and play buttons to the left, the title up.
+		mgr.goStoreShop = Obj("StoreShop", 160, 560);
+		mgr.goShowHeart = Obj("ShowHeart", 250, 590);
+		mgr.goSetting = Obj("Setting", 165, -105);
+		mgr.goRanking = Obj("Ranking", -250, 560);
+		mgr.goSinglePlay = Obj("SinglePlay", -165, -105);
+		mgr.goMultiPlay = Obj("MultiPlay", -160, -320);
+		mgr.goTitle = Obj("Title", 0, 365);
+		mgr.goPos = anchors;
+		// The game's own anchors and blueprint background come in.
+		mgr.goUpPos = Obj("UpPos", 0, 430, active: false);
+		mgr.goDwonPos = Obj("DownPos", 0, -370, active: false);
+		mgr.goLeftPos = Obj("LeftPos", -250, 180, active: false);
+		mgr.goRightPos = Obj("RightPos", 250, 180, active: false);
+		mgr.goBluePrintBlueLine = Obj("BluePrintBlueLine", 0, 180, active: false);
+		mgr.goSingleBackground = Obj("SingleBackground", 0, 180, 10, active: false);
+		mgr.goThreeOverLap = Engine.Prefab(Obj("ThreeOverLap"));
+		mgr.mBluePrintQuark = GameObject.Find("BluePrintBlock");
+		for (int i = 0; i < 3; i++)
+		{
+			mgr.goPrize1[i] = Obj("Prize1_" + i, -200 + 200 * i, -560);
+			mgr.goPrize2[i] = Obj("Prize2_" + i, -200 + 200 * i, -600);
+			mgr.goPrize3[i] = Obj("Prize3_" + i, -200 + 200 * i, -640);
+		}
+	}
+
+	/// <summary>
+	/// The menu's self-playing demo: a blueprint at (0, 180), the four anchors a block comes from, and the
+	/// spawner with its block and quark prefabs. Returns the anchors (left, right, up, down).
+	/// </summary>
+	static GameObject[] MenuDemo()
+	{
+		Obj("PrintBlock", 0, 180, tag: "PrintBlock");
+		GameObject blueprint = Obj("BluePrintBlock", 0, 180);
+		Script<AutoPrintBlock>(blueprint);
+		var slots = new GameObject[9];
+		for (int i = 0; i < 9; i++) slots[i] = Obj("BluePrintPos0" + i, Grid(i).x, 180 + Grid(i).y, tag: "BluePrintPos0" + i);
+
+		// The anchors run before the spawner each frame, so they see a new block being asked for and snap back.
+		var anchors = new[] { Obj("BlockLeftPos", -250, 180), Obj("BlockRightPos", 250, 180), Obj("BlockUpPos", 0, 430), Obj("BlockDownPos", 0, -370) };
+		foreach (GameObject a in anchors) Script<AutoBlockPos>(a);
+
+		GameObject printBlue = PrintQuark("PrintQuarkBlue", "PrintBlue", "QuarkBlueHit"), printRed = PrintQuark("PrintQuarkRed", "PrintRed", "QuarkRedHit");
+		GameObject effect = Obj("PrintQuarkEffect");
+		Script<BluePrintQuarkEffect>(effect);
+		Engine.Prefab(effect);
+
+		GameObject block = Obj("Block", tag: "Block");
+		Script<AutoBlockMgr>(block);
+		var auto = Script<AutoPlayMgr>(Obj("AutoPlayMgr"));
+		auto.mBlock = Engine.Prefab(block);
+		auto.mBlockMakePos = Obj("BlockMakePos", 0, -370);
+		auto.mLeftBlockPos = anchors[0];
+		auto.mRightBlockPos = anchors[1];
+		auto.mUpBlockPos = anchors[2];
+		auto.mDownBlockPos = anchors[3];
+		auto.mQuarkObj = new[] { Quark("QuarkBlue", printBlue, printRed, effect), Quark("QuarkRed", printBlue, printRed, effect) };
+		for (int i = 0; i < 9; i++) auto.mQuarkMakePos[i] = Obj("QuarkMakePos" + i, Grid(i).x, -370 + Grid(i).y);
+		auto.mBluePrintQuark = blueprint;
+		auto.mPrintQuarkObj = new[] { printBlue, printRed };
+		auto.mPrintQuarkMakePos = slots;
+		return anchors;
+	}
+
+	/// <summary>Slot i of a 3 x 3 grid, 52 units apart, row by row from the top left, about its centre.</summary>
+	static Vector3 Grid(int i) { return new Vector3((i % 3 - 1) * 52, (1 - i / 3) * 52, 0); }
+
+	/// <summary>A quark prefab riding a block: a trigger box, and the print pieces it leaves.</summary>
+	static GameObject Quark(string tag, GameObject printBlue, GameObject printRed, GameObject effect)
+	{
+		GameObject quark = Obj(tag, tag: tag);
+		Box(quark, 50, 50, trigger: true);
+		var q = Script<AutoQuark>(quark);
+		q.mPrintQuarkBlue = printBlue;
+		q.mPrintQuarkRed = printRed;
+		q.mPrintQuarkEffect = effect;
+		return Engine.Prefab(quark);
+	}
+
+	/// <summary>A print piece prefab (the menu's pieces are drawn only): its two hit marks and the dead mark, hidden.</summary>
+	static GameObject PrintQuark(string name, string tag, string hit)
+	{
+		GameObject piece = Obj(name, tag: tag);
+		var p = Script<BluePrintQuark>(piece);
+		Transform hit1 = Obj(hit + "01", parent: piece).transform, hit2 = Obj(hit + "02", parent: piece).transform, dead = Obj("QuarkDead00", parent: piece).transform;
+		foreach (Transform t in new[] { hit1, hit2, dead }) t.renderer.enabled = false;
+		if (tag == "PrintBlue") { p.mQuarkBlueHit01 = hit1; p.mQuarkBlueHit02 = hit2; }
+		else { p.mQuarkRedHit01 = hit1; p.mQuarkRedHit02 = hit2; }
+		p.mQuarkDead00 = dead;
+		return Engine.Prefab(piece);
 	}
 }

@@ -40,6 +40,7 @@ public static class Show
 			"angle " + t.eulerAngles.z.ToString("0.##", CultureInfo.InvariantCulture),
 		};
 		if (go.renderer != null) parts.Add("visible " + go.renderer.enabled + " color " + go.renderer.material.color);
+		if (go.renderer != null && !go.renderer.material.GetColor("_TintColor").Equals(Color.white)) parts.Add("tint " + go.renderer.material.GetColor("_TintColor"));
 		string text = TextOf(go);
 		if (text != null) parts.Add("text " + text.Replace("\n", "\\n"));
 		if (t.childCount > 0) parts.Add("children " + string.Join(", ", Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).name)));
