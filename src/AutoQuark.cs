@@ -12,10 +12,10 @@ public class AutoQuark : MonoBehaviour {
 	GameObject mBluePrintBlock;
 
 	// Use this for initialization
-	void Start ()
+	void Awake ()
 	{
-		// Re-parents under the spawned block so the quark moves with it; requires an object named
-		// "Block(Clone)" to exist when Start runs.
+		// Re-parents under the spawned block so the quark moves with it, before the block counts
+		// its children in Start; requires an object named "Block(Clone)" to exist when Awake runs.
 		transform.parent = GameObject.Find ("Block(Clone)").transform;
 		mBluePrintBlock  = GameObject.Find ("BluePrintBlock");
 	}

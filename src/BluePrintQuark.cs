@@ -24,6 +24,12 @@ public class BluePrintQuark : MonoBehaviour {
 	private GameObject mPrintBlock02;
 	private GameObject mBluePrintPos04;
 
+	// A piece made at run time (the first blueprint piece, a landed quark) joins the blueprint.
+	void Awake () {
+		if(transform.parent == null)
+			transform.parent = GameObject.Find("BluePrintBlock").transform;
+	}
+
 	// Use this for initialization
 	void Start () {
 		//오브젝트 찾기
