@@ -58,7 +58,6 @@ public static partial class Scenes
 		clear.goStar = new[] { Obj("Star0", 0, 180, 70, active: false), Obj("Star1", 0, 180, 70, active: false) };
 		GameObject heartText = Obj("StarHeartText");
 		Script<StarHeartText>(heartText);
-		Script<SpriteText>(heartText).Text = "+1";
 		GameObject heartParticle = Obj("StarHeartParticle");
 		Script<StarHeartParticleMgr>(heartParticle);
 		GameObject attack = Obj("StarAttack");

@@ -15,6 +15,7 @@ public static class Show
 			"score " + data.mTotalScore,
 			"hearts " + data.mHeartCnt,
 			"timescale " + Time.timeScale.ToString(CultureInfo.InvariantCulture),
+			"starhearts " + data.mStarHeart,
 		};
 		foreach (GameObject go in Engine.Alive())
 		{
@@ -42,6 +43,7 @@ public static class Show
 		if (go.renderer != null) parts.Add("visible " + go.renderer.enabled + " color " + go.renderer.material.color);
 		string text = TextOf(go);
 		if (text != null) parts.Add("text " + text.Replace("\n", "\\n"));
+		if (go.GetComponent<SpriteText>() != null) parts.Add("text color " + go.GetComponent<SpriteText>().color);
 		if (t.childCount > 0) parts.Add("children " + string.Join(", ", Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).name)));
 		return string.Join("\n", parts);
 	}

@@ -16,6 +16,12 @@ public class DeadZoneCenter : MonoBehaviour {
 	void Start () {
 		mGlobalData = GlobalData.GetInstance();
 	}
+
+	// The centre is checked where the other zones check theirs: each frame while the blueprint rests.
+	void Update () {
+		if(mGlobalData.BluePrintBlockMoveCheck == false && mGlobalData.isBlackQuarkCreate == false)
+			CheckEmptyCenter();
+	}
 	
 	/// <summary>
 	/// The first ray must find nothing below the centre, meaning the centre is empty. The next
@@ -38,7 +44,7 @@ public class DeadZoneCenter : MonoBehaviour {
 							// isDeadZone is set every time the centre is walled in, even if game
 							// over was already handled.
 							mGlobalData.isDeadZone = true;
-							if(!mGlobalData.isGameOverCheck)
+							if(!GlobalData.mGameOverCheck)
 							{
 								// The end sound plays only in single play, and the high-score
 								// sound only when the current score beats the saved best.
