@@ -15,6 +15,7 @@ public static class Show
 			"score " + data.mTotalScore,
 			"hearts " + data.mHeartCnt,
 			"timescale " + Time.timeScale.ToString(CultureInfo.InvariantCulture),
+			"starhearts " + data.mStarHeart,
 		};
 		if (GlobalData.mBluetoothCheck)
 			lines.Add("bluetooth " + BluetoothMultiplayerAndroid.CurrentMode() + (BluetoothMultiplayerAndroid.adapterEnabled ? "" : ", adapter off")
@@ -51,6 +52,7 @@ public static class Show
 		if (go.renderer != null && !go.renderer.material.GetColor("_TintColor").Equals(Color.white)) parts.Add("tint " + go.renderer.material.GetColor("_TintColor"));
 		string text = TextOf(go);
 		if (text != null) parts.Add("text " + text.Replace("\n", "\\n"));
+		if (go.GetComponent<SpriteText>() != null) parts.Add("text color " + go.GetComponent<SpriteText>().color);
 		if (t.childCount > 0) parts.Add("children " + string.Join(", ", Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).name)));
 		return string.Join("\n", parts);
 	}
