@@ -60,6 +60,7 @@ public static partial class Scenes
 	static GameObject[] MenuDemo()
 	{
 		Obj("PrintBlock", 0, 180, tag: "PrintBlock");
+		for (int i = 0; i < 3; i++) Obj("PrintBlock0" + i, 0, 180, tag: "PrintBlock0" + i);
 		GameObject blueprint = Obj("BluePrintBlock", 0, 180);
 		Script<AutoPrintBlock>(blueprint);
 		var slots = new GameObject[9];
@@ -93,18 +94,6 @@ public static partial class Scenes
 
 	/// <summary>Slot i of a 3 x 3 grid, 52 units apart, row by row from the top left, about its centre.</summary>
 	static Vector3 Grid(int i) { return new Vector3((i % 3 - 1) * 52, (1 - i / 3) * 52, 0); }
-
-	/// <summary>A quark prefab riding a block: a trigger box, and the print pieces it leaves.</summary>
-	static GameObject Quark(string tag, GameObject printBlue, GameObject printRed, GameObject effect)
-	{
-		GameObject quark = Obj(tag, tag: tag);
-		Box(quark, 50, 50, trigger: true);
-		var q = Script<AutoQuark>(quark);
-		q.mPrintQuarkBlue = printBlue;
-		q.mPrintQuarkRed = printRed;
-		q.mPrintQuarkEffect = effect;
-		return Engine.Prefab(quark);
-	}
 
 	/// <summary>A print piece prefab (the menu's pieces are drawn only): its two hit marks and the dead mark, hidden.</summary>
 	static GameObject PrintQuark(string name, string tag, string hit)

@@ -18,7 +18,7 @@ public class MenuTests
 			"wait 0.5", "show Block(Clone)", "show BlockDownPos", "show StarBackGround0", "show StarBackGround2",
 			"wait 10", "show Block(Clone)",
 			"wait 8.5", "show Block(Clone)", "show BlockUpPos", "show PrintQuarkRed(Clone)",
-			"wait 11", "show Block(Clone)");
+			"wait 13", "show Block(Clone)");
 		string[] parts = output.Split("object Block(Clone)");
 
 		// First round: from below at 60 units a second, the down anchor with it, three blue quarks riding it.
