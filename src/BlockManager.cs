@@ -1036,6 +1036,8 @@ public class BlockManager : MonoBehaviour
 	/// </summary>
 	private void BlockMove()
 	{
+		 // Game over clears mBlockMove, so blocks, slides and anchors stop for good.
+		 if(GlobalData.mGameOverCheck) GlobalData.mBlockMove = false;
 		 if(!GlobalData.mBlockMove && !GlobalData.mGameOverCheck)
 		 {
 		 	mBlockWaitTime += Time.deltaTime;

@@ -110,10 +110,12 @@ public class MainGameTests
 	[Fact]
 	public void WalledTopRowHeldFourSecondsEndsTheGameOnce()
 	{
-		string output = Play("", "tap -200 -500", "tap -200 -500", "wait 8", "show GameOverCore(Clone)", "wait 6");
+		string output = Play("", "tap -200 -500", "tap -200 -500", "wait 8", "show GameOverCore(Clone)", "show Block(Clone)", "wait 6", "show Block(Clone)");
 
 		Assert.Equal(1, Count(output, "sound mEndSound"));
 		Assert.Contains("object GameOverCore(Clone)\nactive True\nposition (0, 232, 69)", output);
+		string[] block = output.Split("object Block(Clone)");
+		Assert.Equal(block[1].Split('\n')[2], block[2].Split('\n')[2]);
 	}
 
 	[Fact]

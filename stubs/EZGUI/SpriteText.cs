@@ -4,6 +4,7 @@ using UnityEngine;
 public class SpriteText : MonoBehaviour
 {
 	public Color color = Color.white;
+	[SerializeField]
 	string text = "";
 
 	public string Text { get { return text; } set { text = value ?? ""; } }

@@ -4,6 +4,7 @@ using UnityEngine;
 public class SysFontText : MonoBehaviour
 {
 	public Color FontColor = Color.white;
+	[SerializeField]
 	string text = "";
 
 	public string Text { get { return text; } set { text = value ?? ""; } }
