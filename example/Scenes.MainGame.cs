@@ -121,6 +121,7 @@ public static partial class Scenes
 		up.mZoneLeft = left.mZoneLeft = right.mZoneLeft = gravity.mZoneLeft;
 		up.mZoneRight = left.mZoneRight = right.mZoneRight = gravity.mZoneRight;
 		up.mZoneUp = left.mZoneUp = right.mZoneUp = gravity.mZoneUp;
+		if (PlayerPrefs.GetInt("TutorialClear") < 1) Tutorial();
 	}
 
 	/// <summary>A block anchor: named and tagged alike, moved by BlockPos.</summary>

@@ -16,11 +16,13 @@ public static class Show
 			"hearts " + data.mHeartCnt,
 			"timescale " + Time.timeScale.ToString(CultureInfo.InvariantCulture),
 		};
+		if (GameObject.Find("Tutorial") != null) lines.Add("tutorial " + GlobalData.mTutorialCnt);
+		else if (PlayerPrefs.GetInt("TutorialClear") >= 1) lines.Add("tutorial cleared");
 		foreach (GameObject go in Engine.Alive())
 		{
 			if (!go.activeInHierarchy) continue;
 			string text = TextOf(go);
-			if (go.renderer != null && !go.renderer.enabled) continue;
+			if (go.renderer != null && (!go.renderer.enabled || go.renderer.material.color.a <= 0)) continue;
 			if (text != null && text.Length > 0) lines.Add("text " + go.name + ": " + text.Replace("\n", "\\n"));
 		}
 		return string.Join("\n", lines);

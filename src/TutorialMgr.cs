@@ -187,6 +187,9 @@ public class TutorialMgr : MonoBehaviour
 
     bool isGravityZone = false;
 
+    // The spawner's block count when the current step's move was done; -1 while it is not done.
+    int mDoneBlockRnd = -1;
+
 
     #endregion
 
@@ -348,6 +351,13 @@ public class TutorialMgr : MonoBehaviour
         if(isAlpa1 == true)
         {
             InputTouch();
+        }
+
+        // The opening demo runs at time scale 12 until its full blueprint clears, and the clear slows
+        // time again.
+        if(GlobalData.mTutorialCnt == 0)
+        {
+            NextBlockStep(isGameStart == true && isParticle == false && Time.timeScale < 12);
         }
 
         if(GlobalData.mTutorialCnt >= 1)
@@ -1115,6 +1125,7 @@ public class TutorialMgr : MonoBehaviour
             if (mGlobalData.isTutorial1 == true)
             {
                 mWaitTime1 = 0;
+                NextBlockStep(true);
             }
             else
             {
@@ -1190,6 +1201,7 @@ public class TutorialMgr : MonoBehaviour
             {
                 PlayerPrefs.SetString("Tutorial2", "true");
                 mGlobalData.isTutorial2 = true;
+                NextBlockStep(true);
 
             }
             else
@@ -1358,6 +1370,7 @@ public class TutorialMgr : MonoBehaviour
                 mWaitTime1 = 0;
                 // Finishing step 4 enables the one-time gravity hint in TutorialPlayingCheck.
                 isGravityZone = true;
+                NextBlockStep(true);
             }
             else
             {
@@ -1484,6 +1497,7 @@ public class TutorialMgr : MonoBehaviour
             if (mGlobalData.isTutorial6 == true)
             {
                 PlayerPrefs.SetString("Tutorial6", "true");
+                NextBlockStep(true);
 
                 mWaitTime1 = 0;
 
@@ -1981,6 +1995,30 @@ public class TutorialMgr : MonoBehaviour
         // seconds after completion. ClearSndCheck keeps the clear sound to one play.
         StartCoroutine(TutorialClear());
     }
+    /// <summary>
+    /// Steps 0, 1, 2, 4 and 6 end with the block that played them: once the step's move is done,
+    /// the next block the spawner makes starts the next step.
+    /// </summary>
+    void NextBlockStep(bool isStepDone)
+    {
+        if (isStepDone == false)
+        {
+            return;
+        }
+
+        if (mDoneBlockRnd < 0)
+        {
+            mDoneBlockRnd = GlobalData.mAutoMakeQuarkRnd;
+        }
+        else if (mDoneBlockRnd != GlobalData.mAutoMakeQuarkRnd)
+        {
+            mDoneBlockRnd = -1;
+            GlobalData.mTutorialCnt++;
+            mWaitTime1 = 0;
+            isSkipButton = true;
+        }
+    }
+
     //삼창 애니메이션 실행
     IEnumerator StartTutorial9Effect()
     {
