@@ -1195,7 +1195,7 @@ public class TutorialMgr : MonoBehaviour
         else if (GlobalData.mTutorialCnt == 2)
         {
             // Step 2 finishes only when both the right turn and the left turn are cleared. The
-            // step number itself is advanced elsewhere.
+            // step number moves on with the next block.
             if (mGlobalData.isRightTutorialClear == true
             && mGlobalData.isLeftTutorialClear == true)
             {
