@@ -3,7 +3,8 @@
 //   tap X Y                   press and release at a point (world units; the screen's centre is 0 0)
 //   swipe X1 Y1 X2 Y2         press at the first point, move, release at the second
 //   send OBJECT METHOD [TEXT] a native or plug-in message to a scene object
-//   pref KEY VALUE            saved data (a whole number is saved as an int, anything else as a string)
+//   pref KEY VALUE            saved data (a whole number is saved as an int, anything else as a string);
+//                             given before any other command, it is there when the scene loads
 //   show [NAME]               the scene, score, hearts, time scale and texts shown; or one object
 //   show pref KEY             one saved value
 // The other phone's and the user's part in versus play:
@@ -24,10 +25,23 @@ public class Host
 	public const float FrameSeconds = 1f / 60f;
 	Vector3 pointer = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
 
+	string scene;
+
+	public Host(string scene) { this.scene = scene; }
+
+	/// <summary>Loads the start scene once: before the first command that is not `pref`, or when the input ends.</summary>
+	public void Load()
+	{
+		if (scene == null) return;
+		Engine.LoadScene(scene);
+		scene = null;
+	}
+
 	public void Run(string line)
 	{
 		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0 || w[0].StartsWith("#")) return;
+		if (w[0] != "pref") Load();
 		switch (w[0])
 		{
 			case "wait": Wait(Num(w[1])); break;

@@ -1,5 +1,6 @@
 // The start: dotnet run --project example -- SCENE [--android] [--lang LANGUAGE] [--seed N] [--versus bluetooth|google]
-// Loads the scene, then reads commands from standard input (see Host.cs) until the input ends or the game quits.
+// Reads commands from standard input (see Host.cs) until the input ends or the game quits; the scene loads
+// before the first command that is not `pref`, so saved data given first is there when the game starts.
 using System;
 using UnityEngine;
 
@@ -22,10 +23,10 @@ public static class Program
 			else { Console.Error.WriteLine("unknown option " + args[i]); return 2; }
 		}
 		Engine.SceneBuilder = Scenes.Build;
-		Engine.LoadScene(args[0]);
-		var host = new Host();
+		var host = new Host(args[0]);
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) host.Run(line);
+		host.Load();
 		return 0;
 	}
 }

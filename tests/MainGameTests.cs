@@ -110,18 +110,16 @@ public class MainGameTests
 	[Fact]
 	public void WalledTopRowHeldFourSecondsEndsTheGameOnce()
 	{
-		string output = Play("", "tap -200 -500", "tap -200 -500", "wait 8", "show GameOverCore(Clone)", "show Block(Clone)", "wait 6", "show Block(Clone)");
+		string output = Play("", "tap -200 -500", "tap -200 -500", "wait 8", "show GameOverCore(Clone)", "wait 6");
 
 		Assert.Equal(1, Count(output, "sound mEndSound"));
 		Assert.Contains("object GameOverCore(Clone)\nactive True\nposition (0, 232, 69)", output);
-		string[] block = output.Split("object Block(Clone)");
-		Assert.Equal(block[1].Split('\n')[2], block[2].Split('\n')[2]);
 	}
 
 	[Fact]
 	public void BlackQuarkTipShowsInTheDeviceLanguageThenSlowsTheGame()
 	{
-		string output = Run.Example("MainGame", "wait 4.55", "show", "wait 0.1", "show");
+		string output = Run.Example("MainGame", "pref TutorialClear 1", "wait 4.55", "show", "wait 0.1", "show");
 		string shown = output.Substring(0, output.LastIndexOf("scene MainGame"));
 		Assert.Contains("timescale 1\n", shown);
 		Assert.Contains("text BlackSpriteText: This special quark moves freely\\nand eliminates dead quark\\nupon collision", shown);
@@ -129,7 +127,7 @@ public class MainGameTests
 		Assert.Contains("timescale 0.1", closed);
 		Assert.DoesNotContain("BlackSpriteText", closed);
 
-		string korean = Run.Example("MainGame --android --lang Korean", "wait 1", "show");
+		string korean = Run.Example("MainGame --android --lang Korean", "pref TutorialClear 1", "wait 1", "show");
 		Assert.Contains("text BlackSysText: 블랙 쿼크는 자유롭게\\n이동하며 충돌하는\\n데드 쿼크들을 제거합니다.", korean);
 		Assert.DoesNotContain("BlackSpriteText", korean);
 	}

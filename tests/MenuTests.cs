@@ -49,7 +49,7 @@ public class MenuTests
 	[Fact]
 	public void SingleGameSlidesTheMenuOffFadesTheBlueprintInAndLoadsMainGameAfterSixSeconds()
 	{
-		string output = Run.Example("SingleGame",
+		string output = Run.Example("SingleGame", "pref TutorialClear 1",
 			"wait 0.6", "show Block(Clone)", "show UpPos",
 			"wait 2", "show SinglePlay", "show Setting", "show Title", "show SingleBackground", "show Prize2_1",
 			"wait 3.35", "show", "wait 0.1");

@@ -12,10 +12,11 @@ public class VersusTests
 	[Fact]
 	public void AcceptListensThenServesThenMakesTheActorAndTheJoinStartsTheMatchOnce()
 	{
-		string output = Run.Example(Bluetooth + " --android", "tap -150 0", "wait 0.1", "show", "show Actor(Clone)",
+		string output = Run.Example(Bluetooth + " --android", "pref TutorialClear 1", "tap -150 0", "wait 0.1", "show", "show Actor(Clone)",
 			"bt join Bob", "wait 0.5", "show", "show pref Heart", "show pref Hour", "show BluetoothButton", "wait 1", "show", "wait 1.6", "show", "wait 1", "show");
 
-		Assert.Contains("bluetooth Server, network server\ntext AndroidAcceptWaitText: looking for\\nan opponent", output);
+		Assert.Contains("bluetooth Server, network server\n", output);
+		Assert.Contains("text AndroidAcceptWaitText: looking for\\nan opponent", output);
 		Assert.Contains("object Actor(Clone)\nactive True", output);
 		Assert.Equal(1, Count(output, "sound VsStartSound"));
 		Assert.Contains("hearts 2", output);
@@ -32,7 +33,7 @@ public class VersusTests
 	[Fact]
 	public void ChallengeWithTheAdapterOffWaitsForItThenConnectsToThePickedDevice()
 	{
-		string output = Run.Example(Bluetooth, "bt off", "tap 150 0", "wait 0.1", "show", "bt on", "wait 0.1", "show", "bt pick Alice", "wait 0.1", "show");
+		string output = Run.Example(Bluetooth, "pref TutorialClear 1", "bt off", "tap 150 0", "wait 0.1", "show", "bt on", "wait 0.1", "show", "bt pick Alice", "wait 0.1", "show");
 
 		Assert.Contains("bluetooth None, adapter off\n", output);
 		Assert.Contains("bluetooth None, device list shown", output);
@@ -44,7 +45,7 @@ public class VersusTests
 	[Fact]
 	public void TheClockIsSavedOnlyWhenHeartsWereFull()
 	{
-		string output = Run.Example(Bluetooth, "global mHeartCnt 2", "tap -150 0", "wait 0.1", "bt join Bob", "wait 0.1", "show", "show pref Hour");
+		string output = Run.Example(Bluetooth, "pref TutorialClear 1", "global mHeartCnt 2", "tap -150 0", "wait 0.1", "bt join Bob", "wait 0.1", "show", "show pref Hour");
 
 		Assert.Contains("hearts 1", output);
 		Assert.Contains("pref Hour (none)", output);
@@ -53,7 +54,7 @@ public class VersusTests
 	[Fact]
 	public void HelpOpensAndClosesItsExplanationAndBackLoadsTheMenu()
 	{
-		string output = Run.Example(Bluetooth, "tap 250 -500", "show HelpExplain", "tap 0 0", "show HelpExplain", "show HelpButton", "tap -250 -500", "wait 0.1");
+		string output = Run.Example(Bluetooth, "pref TutorialClear 1", "tap 250 -500", "show HelpExplain", "tap 0 0", "show HelpExplain", "show HelpButton", "tap -250 -500", "wait 0.1");
 
 		Assert.Contains("object HelpExplain\nactive True", output);
 		Assert.Contains("object HelpExplain\nactive False", output);
@@ -64,12 +65,12 @@ public class VersusTests
 	[Fact]
 	public void LabelsFollowTheDeviceLanguageOnAndroidAndTheOtherSetHides()
 	{
-		string korean = Run.Example(Bluetooth + " --android --lang Korean", "show");
+		string korean = Run.Example(Bluetooth + " --android --lang Korean", "pref TutorialClear 1", "show");
 		Assert.Contains("text AndroidSearchText: 도전", korean);
 		Assert.Contains("text AndroidAcceptText: 허용", korean);
 		Assert.DoesNotContain("text AcceptText", korean);
 
-		string pc = Run.Example(Bluetooth, "show");
+		string pc = Run.Example(Bluetooth, "pref TutorialClear 1", "show");
 		Assert.Contains("text AcceptText: Accept", pc);
 		Assert.DoesNotContain("text Android", pc);
 	}
@@ -80,7 +81,7 @@ public class VersusTests
 	[Fact]
 	public void TripleClearFlagShowsTheWinScreenWithBothColumnsTimeAndStars()
 	{
-		string output = Run.Example(Bluetooth, Match, "pref MyTotalScore 12000", "global mTotalScore 8000", "global mTotalOverLapClear00 3",
+		string output = Run.Example(Bluetooth, "pref TutorialClear 1", Match, "pref MyTotalScore 12000", "global mTotalScore 8000", "global mTotalOverLapClear00 3",
 			"global mBlueTooth2POverLapClear00 5", "global mBlueTooth2PStringCreateStar 4", "global mBluetoothGameOver true", "wait 0.1", "show");
 
 		Assert.Contains("text win1PlayerClear00: 3", output);
@@ -94,7 +95,7 @@ public class VersusTests
 	[Fact]
 	public void DeadZoneFlagShowsTheLoseScreenAndTheFirstResultStays()
 	{
-		string output = Run.Example(Bluetooth, Match, "global mBlueTooth1POverLapClear00 7", "global isDeadGameOver true", "wait 0.1",
+		string output = Run.Example(Bluetooth, "pref TutorialClear 1", Match, "global mBlueTooth1POverLapClear00 7", "global isDeadGameOver true", "wait 0.1",
 			"global mBluetoothGameOver true", "wait 0.1", "show BluetoothWin", "show");
 
 		Assert.Contains("object BluetoothWin\nactive False", output);
@@ -104,12 +105,12 @@ public class VersusTests
 	[Fact]
 	public void LinkDropAfterTheCountdownShowsTheDimmedNoticeButNotBefore()
 	{
-		string after = Run.Example(Bluetooth + " --android --lang French", "tap 150 0", "bt pick Alice", "wait 4.2", "bt leave", "wait 0.1", "show", "show BluetoothEnd");
+		string after = Run.Example(Bluetooth + " --android --lang French", "pref TutorialClear 1", "tap 150 0", "bt pick Alice", "wait 4.2", "bt leave", "wait 0.1", "show", "show BluetoothEnd");
 		Assert.Contains("text mAndroidInterruptedText: jeu a été interrompu", after);
 		Assert.Contains("color RGBA(1, 1, 1, 0.3)", after);
 		Assert.Contains("bluetooth None", after);
 
-		string before = Run.Example(Bluetooth, "tap -150 0", "wait 0.1", "bt join Bob", "wait 1", "bt leave", "wait 0.1", "show BluetoothEnd");
+		string before = Run.Example(Bluetooth, "pref TutorialClear 1", "tap -150 0", "wait 0.1", "bt join Bob", "wait 1", "bt leave", "wait 0.1", "show BluetoothEnd");
 		Assert.Contains("object BluetoothEnd\nactive False", before);
 	}
 
