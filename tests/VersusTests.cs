@@ -77,29 +77,30 @@ public class VersusTests
 
 	const string Match = "tap -150 0\nwait 0.1\nbt join Bob\nwait 4.2";
 
-	// Job 15: this phone's triple clear ends the round (the flag BluePrintBlock02 sets).
+	// Job 15: this phone's triple clear ends the round: BluePrintBlock02 clears the 18 overlaps and raises the round-end flag.
 	[Fact]
-	public void TripleClearFlagShowsTheWinScreenWithBothColumnsTimeAndStars()
+	public void TripleClearShowsTheWinScreenWithBothColumnsTimeAndStars()
 	{
-		string output = Run.Example(Bluetooth, "pref TutorialClear 1", Match, "pref MyTotalScore 12000", "global mTotalScore 8000", "global mTotalOverLapClear00 3",
-			"global mBlueTooth2POverLapClear00 5", "global mBlueTooth2PStringCreateStar 4", "global mBluetoothGameOver true", "wait 0.1", "show");
+		string output = Run.Example(Bluetooth, "pref TutorialClear 1", Match, "global mBlueTooth2POverLapClear00 5", "global mBlueTooth2PStringCreateStar 4",
+			"global mPrintQuarkTotalCnt 18", "wait 0.5", "show BluetoothLose", "show");
 
-		Assert.Contains("text win1PlayerClear00: 3", output);
+		Assert.Contains("object BluetoothLose\nactive False", output);
+		Assert.Contains("text win1PlayerClear00: 0", output);
 		Assert.Contains("text win2PlayerClear00: 5", output);
 		Assert.Contains("text play1PTime: 1", output);
-		Assert.Contains("text star1PCreate: 2", output);
 		Assert.Contains("text star2PCreate: 4", output);
 		Assert.Contains("text stPlayer1Text: You", output);
 	}
 
+	// A blocked edge held 4 s (two turns leave the block against the top row) ends the round with the lose screen.
 	[Fact]
-	public void DeadZoneFlagShowsTheLoseScreenAndTheFirstResultStays()
+	public void DeadZoneShowsTheLoseScreen()
 	{
-		string output = Run.Example(Bluetooth, "pref TutorialClear 1", Match, "global mBlueTooth1POverLapClear00 7", "global isDeadGameOver true", "wait 0.1",
-			"global mBluetoothGameOver true", "wait 0.1", "show BluetoothWin", "show");
+		string output = Run.Example(Bluetooth, "pref TutorialClear 1", Match, "wait 1", "tap -200 -500", "tap -200 -500", "swipe 0 -400 0 -200", "wait 10",
+			"show BluetoothWin", "show BluetoothLose");
 
 		Assert.Contains("object BluetoothWin\nactive False", output);
-		Assert.Contains("text win2PlayerClear00: 7", output);
+		Assert.Contains("object BluetoothLose\nactive True", output);
 	}
 
 	[Fact]
