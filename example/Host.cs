@@ -14,7 +14,8 @@
 //   bt leave                  the other phone leaves: the link drops
 //   gpg receive TEXT          a message from the other player in the Google Play room
 //   global FIELD VALUE        sets a GlobalData field as code outside this project would (the menu's
-//                             versus choices, the sign-in's name), or as a round end the scene can't reach
+//                             versus choices, the sign-in's name and image address, the opponent's values
+//                             the versus exchange brings), or a board count a short run can't reach
 using System;
 using System.Globalization;
 using System.Linq;

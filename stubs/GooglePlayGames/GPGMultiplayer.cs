@@ -2,6 +2,7 @@
 // cannot be had here). The room holds what this phone sent; the other player's part is the host's.
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 public static class GPGMultiplayer
 {
@@ -17,9 +18,9 @@ public static class GPGMultiplayerManager
 {
 	public static event Action<string, byte[]> onRealTimeMessageReceivedEvent;
 
-	/// <summary>Host side: a message from another participant arrives.</summary>
+	/// <summary>Host side: a message from another participant arrives; the plug-in hands it on during the next frame.</summary>
 	public static void Receive(string senderParticipantId, byte[] message)
 	{
-		if (onRealTimeMessageReceivedEvent != null) onRealTimeMessageReceivedEvent(senderParticipantId, message);
+		Engine.Post(() => { if (onRealTimeMessageReceivedEvent != null) onRealTimeMessageReceivedEvent(senderParticipantId, message); });
 	}
 }
