@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>Solo play in MainGame after the tutorial: block control, landing, blueprint cycle, clears, dead zones, tips, star heart.</summary>
@@ -12,8 +11,6 @@ public class MainGameTests
 
 	/// <summary>Each block is swiped up as soon as it takes input, which fills the blueprint fast.</summary>
 	static string[] Swipes(int blocks) { return Enumerable.Range(0, blocks).SelectMany(i => new[] { "wait 1.2", "swipe 0 -400 0 -200" }).ToArray(); }
-
-	static int Count(string output, string line) { return Regex.Matches(output, "^" + Regex.Escape(line) + "$", RegexOptions.Multiline).Count; }
 
 	[Fact]
 	public void FirstReleaseStartsPlayAndTheBlockMovesTurnsAndWarps()
@@ -53,7 +50,7 @@ public class MainGameTests
 		string output = Play("", "wait 1.2", "swipe 0 -400 0 -200", "wait 15", "mark", "tap -200 -500", "tap -250 180", "tap -200 -500", "show Block(Clone)");
 
 		string after = output.Substring(output.IndexOf("unknown command: mark"));
-		Assert.Equal(2, Count(output.Substring(0, output.IndexOf("unknown command: mark")), "sound mWarningSound"));
+		Assert.Equal(2, Run.Count(output.Substring(0, output.IndexOf("unknown command: mark")), "sound mWarningSound"));
 		Assert.Contains("unknown command: mark\nsound mWarpSound\nsound mTrunSound\nobject Block(Clone)", after);
 		Assert.Contains("angle 90", after);
 	}
@@ -84,7 +81,7 @@ public class MainGameTests
 		Assert.Contains("object GravityZoneDown\nactive True", output);
 		Assert.Contains("position (-50, 94, 0)", output);
 		Assert.Contains("position (-50, 109, 0)", output);
-		Assert.Equal(8, Count(output, "sound mGravitySound"));
+		Assert.Equal(8, Run.Count(output, "sound mGravitySound"));
 	}
 
 	[Fact]
@@ -112,7 +109,7 @@ public class MainGameTests
 	{
 		string output = Play("", "tap -200 -500", "tap -200 -500", "wait 8", "show GameOverCore(Clone)", "wait 6");
 
-		Assert.Equal(1, Count(output, "sound mEndSound"));
+		Assert.Equal(1, Run.Count(output, "sound mEndSound"));
 		Assert.Contains("object GameOverCore(Clone)\nactive True\nposition (0, 232, 69)", output);
 	}
 

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>Runs the example program, as a user would, on a scene with the given input; returns what it printed.</summary>
@@ -25,4 +26,7 @@ public static class Run
 			return output;
 		}
 	}
+
+	/// <summary>How many printed lines are exactly this line.</summary>
+	public static int Count(string output, string line) { return Regex.Matches(output, "^" + Regex.Escape(line) + "$", RegexOptions.Multiline).Count; }
 }

@@ -1,12 +1,9 @@
-using System.Text.RegularExpressions;
 using Xunit;
 
 public class VersusTests
 {
 	const string Bluetooth = "MainGame --versus bluetooth";
 	const string Google = "MainMenu --versus google";
-
-	static int Count(string output, string line) { return Regex.Matches(output, "^" + Regex.Escape(line) + "$", RegexOptions.Multiline).Count; }
 
 	// Job 14: hosting, then the other phone joins; the countdown follows.
 	[Fact]
@@ -18,7 +15,7 @@ public class VersusTests
 		Assert.Contains("bluetooth Server, network server\n", output);
 		Assert.Contains("text AndroidAcceptWaitText: looking for\\nan opponent", output);
 		Assert.Contains("object Actor(Clone)\nactive True", output);
-		Assert.Equal(1, Count(output, "sound VsStartSound"));
+		Assert.Equal(1, Run.Count(output, "sound VsStartSound"));
 		Assert.Contains("hearts 2", output);
 		Assert.Contains("pref Heart 2", output);
 		Assert.DoesNotContain("pref Hour (none)", output);
@@ -39,7 +36,7 @@ public class VersusTests
 		Assert.Contains("bluetooth None, device list shown", output);
 		Assert.Contains("text SearchWaitText: looking for\\nan opponent", output);
 		Assert.Contains("bluetooth Client, network client", output);
-		Assert.Equal(1, Count(output, "sound VsStartSound"));
+		Assert.Equal(1, Run.Count(output, "sound VsStartSound"));
 	}
 
 	[Fact]
