@@ -110,8 +110,7 @@ namespace UnityEngine
 		public AudioClip clip;
 
 		/// <summary>No speaker here: prints the clip's name.</summary>
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { Engine.Print("sound " + (clip != null ? clip.name : "(none)")); }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { PlayClipAtPoint(clip, position, 1f); }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume = 1f) { Engine.Print("sound " + (clip != null ? clip.name : "(none)")); }
 		public void Play() { PlayClipAtPoint(clip, transform.position, 1f); }
 		public void Pause() { }
 		public void Stop() { }
@@ -143,9 +142,6 @@ namespace UnityEngine
 	{
 		/// <summary>The nearest enabled collider of an active object along the ray; boxes holding the origin are not hit.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { return Engine.Raycast(origin, direction, out hit, distance); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Engine.Raycast(origin, direction, out hit, float.MaxValue); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit hit; return Engine.Raycast(origin, direction, out hit, distance); }
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { return Engine.Raycast(ray.origin, ray.direction, out hit, distance); }
-		public static bool Raycast(Ray ray, out RaycastHit hit) { return Engine.Raycast(ray.origin, ray.direction, out hit, float.MaxValue); }
 	}
 }

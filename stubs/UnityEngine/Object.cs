@@ -113,7 +113,6 @@ namespace UnityEngine
 
 		/// <summary>Calls the named method on every script of this object.</summary>
 		public void SendMessage(string method, object value) { Engine.Send(this, method, value); }
-		public void SendMessage(string method) { Engine.Send(this, method, null); }
 
 		/// <summary>The first active object with this name.</summary>
 		public static GameObject Find(string name)
@@ -125,13 +124,6 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in Engine.Alive()) if (go.activeInHierarchy && go.tag == tag) return go;
 			return null;
-		}
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			var found = new List<GameObject>();
-			foreach (GameObject go in Engine.Alive()) if (go.activeInHierarchy && go.tag == tag) found.Add(go);
-			return found.ToArray();
 		}
 	}
 
@@ -257,11 +249,6 @@ namespace UnityEngine
 			get { return Quaternion.Euler(0, 0, worldAngle); }
 			set { localAngle = value.eulerAngles.z - (parentValue != null ? parentValue.worldAngle : 0f); }
 		}
-		public Quaternion localRotation
-		{
-			get { return Quaternion.Euler(0, 0, localAngle); }
-			set { localAngle = value.eulerAngles.z; }
-		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		public Vector3 TransformPoint(Vector3 p)
@@ -312,19 +299,12 @@ namespace UnityEngine
 
 		/// <summary>Runs the routine up to its first yield now, then on each frame as its yields allow.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine, null); }
-		public Coroutine StartCoroutine(string methodName)
-		{
-			MethodInfo m = Engine.FindMethod(GetType(), methodName);
-			return Engine.StartRoutine(this, (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { null }), methodName);
-		}
-		/// <summary>As in Unity, a name stops only the routines started by that name.</summary>
+		/// <summary>As in Unity, a name stops only the routines started by that name (the scripts start none by name).</summary>
 		public void StopCoroutine(string methodName)
 		{
 			foreach (Coroutine c in routines) if (c.name == methodName) c.done = true;
 		}
 		public void StopAllCoroutines() { foreach (Coroutine c in routines) c.done = true; }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public sealed class Coroutine

@@ -30,7 +30,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float time { get; internal set; }
 		public static float timeScale = 1f;
 	}
 
@@ -101,16 +100,10 @@ namespace UnityEngine
 	{
 		static readonly System.Net.Http.HttpClient http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task<byte[]> task;
-		public readonly string url;
 
-		public WWW(string url)
-		{
-			this.url = url;
-			task = http.GetByteArrayAsync(url);
-		}
+		public WWW(string url) { task = http.GetByteArrayAsync(url); }
 
 		public bool isDone { get { return task.IsCompleted; } }
-		public string error { get { return task.IsFaulted ? task.Exception.InnerException.Message : null; } }
 		public void LoadImageIntoTexture(Texture2D texture) { if (task.IsCompletedSuccessfully) texture.data = task.Result; }
 	}
 
