@@ -136,10 +136,10 @@ public static partial class Scenes
 	static GameObject Effect(string name) { return Script<StarEffect>(Obj(name, 0, 180, active: false)).gameObject; }
 
 	/// <summary>A blueprint piece prefab: its overlap marks and dead mark hidden until its script shows them.</summary>
-	static GameObject Piece(string name, string tag, string hit1, string hit2)
+	static GameObject Piece(string name, string tag, string hit1, string hit2, bool solid = true)
 	{
 		var go = Obj(name, tag: tag);
-		Box(go, 40, 40);
+		if (solid) Box(go, 40, 40);
 		var piece = Script<BluePrintQuark>(go);
 		Transform h1 = Obj(hit1, 0, 0, 0, go).transform, h2 = Obj(hit2, 0, 0, 0, go).transform, dead = Obj("QuarkDead00", 0, 0, 0, go).transform;
 		h1.gameObject.renderer.enabled = h2.gameObject.renderer.enabled = dead.gameObject.renderer.enabled = false;

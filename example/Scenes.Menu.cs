@@ -70,7 +70,8 @@ public static partial class Scenes
 		var anchors = new[] { Obj("BlockLeftPos", -250, 180), Obj("BlockRightPos", 250, 180), Obj("BlockUpPos", 0, 430), Obj("BlockDownPos", 0, -370) };
 		foreach (GameObject a in anchors) Script<AutoBlockPos>(a);
 
-		GameObject printBlue = PrintQuark("PrintQuarkBlue", "PrintBlue", "QuarkBlueHit"), printRed = PrintQuark("PrintQuarkRed", "PrintRed", "QuarkRedHit");
+		// The menu's pieces are drawn only: no colliders.
+		GameObject printBlue = Piece("PrintQuarkBlue", "PrintBlue", "QuarkBlueHit01", "QuarkBlueHit02", false), printRed = Piece("PrintQuarkRed", "PrintRed", "QuarkRedHit01", "QuarkRedHit02", false);
 		GameObject effect = Obj("PrintQuarkEffect");
 		Script<BluePrintQuarkEffect>(effect);
 		Engine.Prefab(effect);
@@ -94,17 +95,4 @@ public static partial class Scenes
 
 	/// <summary>Slot i of a 3 x 3 grid, 52 units apart, row by row from the top left, about its centre.</summary>
 	static Vector3 Grid(int i) { return new Vector3((i % 3 - 1) * 52, (1 - i / 3) * 52, 0); }
-
-	/// <summary>A print piece prefab (the menu's pieces are drawn only): its two hit marks and the dead mark, hidden.</summary>
-	static GameObject PrintQuark(string name, string tag, string hit)
-	{
-		GameObject piece = Obj(name, tag: tag);
-		var p = Script<BluePrintQuark>(piece);
-		Transform hit1 = Obj(hit + "01", parent: piece).transform, hit2 = Obj(hit + "02", parent: piece).transform, dead = Obj("QuarkDead00", parent: piece).transform;
-		foreach (Transform t in new[] { hit1, hit2, dead }) t.renderer.enabled = false;
-		if (tag == "PrintBlue") { p.mQuarkBlueHit01 = hit1; p.mQuarkBlueHit02 = hit2; }
-		else { p.mQuarkRedHit01 = hit1; p.mQuarkRedHit02 = hit2; }
-		p.mQuarkDead00 = dead;
-		return Engine.Prefab(piece);
-	}
 }
