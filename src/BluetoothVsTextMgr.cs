@@ -69,8 +69,8 @@ public class BluetoothVsTextMgr : MonoBehaviour {
 			
 			else if(Application.systemLanguage==SystemLanguage.Japanese)
 			{
-				mAndroidSearchWaitText.Text = "找對手";
-				mAndroidAcceptWaitText.Text = "找對手";
+				mAndroidSearchWaitText.Text = "対戦相手を探\nしている";
+				mAndroidAcceptWaitText.Text = "対戦相手を探\nしている";
 				mAndroidDiscoverableText.Text = "設定の確認のため、\n画面をタッチしてください。";
 				mAndroidSearchText.Text = "挑戦";
 				mAndroidAcceptText.Text = "応じる";
@@ -80,9 +80,9 @@ public class BluetoothVsTextMgr : MonoBehaviour {
 			
 			else if(Application.systemLanguage==SystemLanguage.Chinese)
 			{
-				mAndroidSearchWaitText.Text = "対戦相手を探\nしている";
-				mAndroidAcceptWaitText.Text = "対戦相手を探\nしている";
-				mAndroidDiscoverableText.Text = "点击画面/n以确认设定。";
+				mAndroidSearchWaitText.Text = "找對手";
+				mAndroidAcceptWaitText.Text = "找對手";
+				mAndroidDiscoverableText.Text = "点击画面\n以确认设定。";
 				mAndroidSearchText.Text = "挑战";
 				mAndroidAcceptText.Text = "接受";
 				mAndroidWinText.Text = "获胜条件\n* 生存到最后\n* 完成三重";

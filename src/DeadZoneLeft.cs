@@ -85,9 +85,7 @@ public class DeadZoneLeft : MonoBehaviour
                                 mGlobalData.isDeadZone = true;
                                 if (mGlobalData.isEndSound == false)
                                 {
-                                    // This uses ||, so sound plays unless both multiplayer flags
-                                    // are true. The other sound checks in this file use &&.
-                                    if (GlobalData.mGoogleMultiCheck == false || GlobalData.mBluetoothCheck == false)
+                                    if (GlobalData.mGoogleMultiCheck == false && GlobalData.mBluetoothCheck == false)
                                     {
                                         // A score strictly above the stored "MyHighScore" plays
                                         // the high-score clip. A missing key reads as 0, so any

@@ -69,9 +69,7 @@ public class DeadZoneRight : MonoBehaviour
                                 mGlobalData.isDeadZone = true;
                                 if (mGlobalData.isEndSound == false)
                                 {
-                                    // Uses ||, so sound is skipped only when both the Google
-                                    // multiplayer and Bluetooth flags are true.
-                                    if (GlobalData.mGoogleMultiCheck == false || GlobalData.mBluetoothCheck == false)
+                                    if (GlobalData.mGoogleMultiCheck == false && GlobalData.mBluetoothCheck == false)
                                     {
                                         if (PlayerPrefs.GetInt("MyHighScore") < mGlobalData.mTotalScore)
                                         {

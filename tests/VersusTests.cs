@@ -70,6 +70,12 @@ public class VersusTests
 		string pc = Run.Example(Bluetooth, "pref TutorialClear 1", "show");
 		Assert.Contains("text AcceptText: Accept", pc);
 		Assert.DoesNotContain("text Android", pc);
+
+		string japanese = Run.Example(Bluetooth + " --android --lang Japanese", "pref TutorialClear 1", "tap -150 0", "wait 0.1", "show");
+		Assert.Contains("text AndroidAcceptWaitText: 対戦相手を探\\nしている", japanese);
+		string chinese = Run.Example(Bluetooth + " --android --lang Chinese", "pref TutorialClear 1", "tap -150 0", "wait 0.1", "show");
+		Assert.Contains("text AndroidAcceptWaitText: 找對手", chinese);
+		Assert.Contains("text AndroidDiscoverableText: 点击画面\\n以确认设定。", chinese);
 	}
 
 	const string Match = "tap -150 0\nwait 0.1\nbt join Bob\nwait 4.2";
@@ -91,13 +97,18 @@ public class VersusTests
 
 	// A blocked edge held 4 s (two turns leave the block against the top row) ends the round with the lose screen.
 	[Fact]
-	public void DeadZoneShowsTheLoseScreen()
+	public void DeadZoneShowsTheLoseScreenWithoutTheSoloEndSound()
 	{
 		string output = Run.Example(Bluetooth, "pref TutorialClear 1", Match, "wait 1", "tap -200 -500", "tap -200 -500", "swipe 0 -400 0 -200", "wait 10",
 			"show BluetoothWin", "show BluetoothLose");
 
 		Assert.Contains("object BluetoothWin\nactive False", output);
 		Assert.Contains("object BluetoothLose\nactive True", output);
+
+		// Two blocks swiped down block the left edge: the left zone ends the round.
+		string left = Run.Example(Bluetooth, "pref TutorialClear 1", Match, "swipe 0 0 0 -200", "wait 2", "swipe 0 0 0 -200", "wait 12", "show BluetoothLose");
+		Assert.Contains("object BluetoothLose\nactive True", left);
+		Assert.DoesNotContain("EndSound", left);
 	}
 
 	[Fact]
