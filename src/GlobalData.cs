@@ -301,7 +301,7 @@ public class GlobalData{
 	}
 
 	/// <summary>
-	/// Gives the lives due since the saved clock ("Hour", "Minute"), one per mHeartPlusTime minutes,
+	/// Gives the lives due since the saved clock ("Year" to "Minute"), one per mHeartPlusTime minutes,
 	/// never above the table's HeartCnt; saves "Heart", and while hearts stay below full moves the
 	/// clock on by the time of the lives given.
 	/// </summary>
@@ -309,11 +309,7 @@ public class GlobalData{
 	{
 		int heartMax = ((GameData)mGlobalGameDataLevelList[mGlobalGameDataLevelList.Count - 1])._HeartCnt;
 		System.DateTime now = System.DateTime.Now;
-		System.DateTime saved = now.Date.AddHours(PlayerPrefs.GetInt("Hour")).AddMinutes(PlayerPrefs.GetInt("Minute"));
-		if(saved > now)
-		{
-			saved = saved.AddDays(-1);
-		}
+		System.DateTime saved = new System.DateTime(PlayerPrefs.GetInt("Year", now.Year), PlayerPrefs.GetInt("Month", now.Month), PlayerPrefs.GetInt("Day", now.Day), PlayerPrefs.GetInt("Hour"), PlayerPrefs.GetInt("Minute"), 0);
 		// HeartPlusTime's countdown reads 00:00 one second before the full time, and calls here then.
 		int due = ((int)(now - saved).TotalSeconds + 1) / (mHeartPlusTime * 60);
 		if(due <= 0 || mHeartCnt >= heartMax)

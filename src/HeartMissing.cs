@@ -21,10 +21,12 @@ public class HeartMissing : MonoBehaviour {
         GetComponent<Renderer>().material.color = new Color(GetComponent<Renderer>().material.color.r, GetComponent<Renderer>().material.color.g, GetComponent<Renderer>().material.color.b, 0.5f);
         mTime = 0;
 
-        // Minutes left are mHeartPlusTime - 1 minus the minutes since the saved "Minute". Abs
-        // keeps the result non-negative. Example: mHeartPlusTime 20, saved 10, now 15 gives |19 -
-        // 5| = 14.
-        int tempInt = System.Math.Abs((mGlobalData.mHeartPlusTime - 1) - (System.DateTime.Now.Minute - PlayerPrefs.GetInt("Minute")));
+        // Minutes left are mHeartPlusTime - 1 minus the minutes since the saved clock, counted across
+        // the hour (and past midnight) as HeartPlusTime does and taken within the heart time. Abs
+        // keeps the result non-negative. Example: mHeartPlusTime 20, saved 10:50, now 11:05 gives
+        // |19 - 15| = 4.
+        int tempMinute = (System.DateTime.Now.Hour - PlayerPrefs.GetInt("Hour") + 24) % 24 * 60 + System.DateTime.Now.Minute - PlayerPrefs.GetInt("Minute");
+        int tempInt = System.Math.Abs((mGlobalData.mHeartPlusTime - 1) - tempMinute % mGlobalData.mHeartPlusTime);
         // Seconds count down within the current minute. At second 5 this shows 54. It has no zero
         // padding.
         int tempInt2 = 59 - (System.DateTime.Now.Second);

@@ -55,14 +55,14 @@ public class HeartPlusTime : MonoBehaviour {
                 tempMinute = (tempHour * 60) - tempMinute;
             }
 
-            // Folds the elapsed minutes into a 20-minute cycle. This only covers values up to 100.
-            if (tempMinute > 80) {
+            // Folds the elapsed minutes into a 20-minute cycle. This only covers values below 100.
+            if (tempMinute >= 80) {
                 tempMinute -= 80;
-            } else if (tempMinute > 60) {
+            } else if (tempMinute >= 60) {
                 tempMinute -= 60;
-            } else if (tempMinute > 40) {
+            } else if (tempMinute >= 40) {
                 tempMinute -= 40;
-            } else if (tempMinute > 20) {
+            } else if (tempMinute >= 20) {
                 tempMinute -= 20;
             }
 

@@ -65,12 +65,17 @@ public class MenuTests
 		Assert.EndsWith("load MainGame\n", output);
 	}
 
-	/// <summary>Runs with the saved clock some minutes before now, away from a minute's end so the run stays in one minute.</summary>
-	static string RunAt(int minutesAgo, string args, params string[] input)
+	/// <summary>The saved clock some minutes before now, away from a minute's end so a run stays in one minute.</summary>
+	static string ClockAgo(int minutesAgo)
 	{
 		while (DateTime.Now.Second >= 58) Thread.Sleep(200);
 		DateTime saved = DateTime.Now.AddMinutes(-minutesAgo);
-		return Run.Example(args, "pref Hour " + saved.Hour, "pref Minute " + saved.Minute, string.Join("\n", input));
+		return "pref Year " + saved.Year + "\npref Month " + saved.Month + "\npref Day " + saved.Day + "\npref Hour " + saved.Hour + "\npref Minute " + saved.Minute;
+	}
+
+	static string RunAt(int minutesAgo, string args, params string[] input)
+	{
+		return Run.Example(args, ClockAgo(minutesAgo), string.Join("\n", input));
 	}
 
 	[Fact]
@@ -87,24 +92,46 @@ public class MenuTests
 		Assert.Matches(@"text HeartPlusText: 14:\d\d\n", shows[2]);
 		// The clock moved on by the 40 minutes given, so nothing more is due yet.
 		Assert.Contains("hearts 2", shows[3]);
+		// Exactly 40 minutes after the clock a new 20-minute wait begins.
+		Assert.Matches(@"text HeartPlusText: 19:\d\d\n", RunAt(40, "MainMenu", "pref Heart 0", "wait 0.1", "show"));
 	}
 
 	[Fact]
-	public void HeartCheckStopsAtTheTablesHeartCountCountsFromYesterdayPastMidnightAndTheCountdownHides()
+	public void MainGameCountdownReachingZeroGivesTheDueLifeThroughMainGameMgr()
+	{
+		// 19 minutes after the clock the countdown reads 00:ss; at 00:00, in the minute's last second, it asks for the check.
+		string clock = ClockAgo(19);
+		string output = Run.Example("MainGame", w =>
+		{
+			w.WriteLine(clock + "\npref TutorialClear 1\npref Heart 1\nwait 0.1\nshow");
+			w.Flush();
+			while (DateTime.Now.Second < 59) Thread.Sleep(50);
+			w.WriteLine("wait 0.5\nshow");
+		});
+		string[] shows = output.Split("scene MainGame");
+
+		Assert.Contains("hearts 1", shows[1]);
+		Assert.Matches(@"text HeartPlusText: 00:\d\d\n", shows[1]);
+		Assert.Contains("hearts 2", shows[2]);
+	}
+
+	[Fact]
+	public void HeartCheckStopsAtTheTablesHeartCountCountsFromTheSavedDayAndTheCountdownHides()
 	{
 		string output = RunAt(65, "MainMenu", "pref Heart 1", "wait 0.1", "send MainMenuMgr HeartCheck", "wait 0.1", "show");
 
 		Assert.Contains("hearts 3", output);
 		Assert.DoesNotContain("HeartPlusText", output);
-		// A clock later in the day than now was saved the day before: all lives are due.
-		Assert.Contains("hearts 3", RunAt(-1, "MainMenu", "pref Heart 0", "wait 0.1", "send MainMenuMgr HeartCheck", "show"));
+		// A clock saved this time yesterday: a day has passed, so all lives are due.
+		Assert.Contains("hearts 3", RunAt(24 * 60, "MainMenu", "pref Heart 1", "wait 0.1", "send MainMenuMgr HeartCheck", "show"));
 	}
 
 	[Fact]
 	public void HeartMissingShowsTheTimeLeftLocalizedOnAndroidAndClosesAfterThreeSecondsOrOnATap()
 	{
-		string pc = RunAt(0, "MainMenu", "wait 0.1", "show", "tap 320 0", "show HeartMissing", "tap 0 0", "show HeartMissing");
-		Assert.Matches(@"text PcHeartText: 19:\d+ till \+1 life\.\n", pc);
+		// 45 minutes after the clock, across the hour or not: 14 minutes left.
+		string pc = RunAt(45, "MainMenu", "wait 0.1", "show", "tap 320 0", "show HeartMissing", "tap 0 0", "show HeartMissing");
+		Assert.Matches(@"text PcHeartText: 14:\d+ till \+1 life\.\n", pc);
 		Assert.Contains("color RGBA(1, 1, 1, 0.5)", pc);
 		Assert.EndsWith("no object HeartMissing\n", pc);
 		Assert.Single(Regex.Matches(pc, "(?m)^object HeartMissing"));

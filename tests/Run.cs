@@ -8,6 +8,12 @@ public static class Run
 {
 	public static string Example(string args, params string[] input)
 	{
+		return Example(args, w => w.Write(string.Join("\n", input) + "\n"));
+	}
+
+	/// <summary>As above, with the input written as the run goes (it may wait on the real clock).</summary>
+	public static string Example(string args, System.Action<StreamWriter> input)
+	{
 		var start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(System.AppContext.BaseDirectory, "example.dll") + "\" " + args)
 		{
 			RedirectStandardInput = true,
@@ -17,10 +23,11 @@ public static class Run
 		};
 		using (Process p = Process.Start(start))
 		{
-			p.StandardInput.Write(string.Join("\n", input) + "\n");
-			p.StandardInput.Close();
 			var error = p.StandardError.ReadToEndAsync();
-			string output = p.StandardOutput.ReadToEnd();
+			var read = p.StandardOutput.ReadToEndAsync();
+			input(p.StandardInput);
+			p.StandardInput.Close();
+			string output = read.Result;
 			Assert.True(p.WaitForExit(120000), "the example did not end");
 			Assert.True(p.ExitCode == 0, "exit " + p.ExitCode + ": " + error.Result);
 			return output;
