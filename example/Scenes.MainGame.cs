@@ -18,9 +18,7 @@ public static partial class Scenes
 		var pause = Obj("BtnPauseParent", 300, 580, active: false);
 		Box(Obj("mBtnPuase", 300, 580, 0, pause), 80, 80, depth: 10);
 		Script<MainGameMgr>(Obj("MainGameMgr")).mBtnPauseParent = pause;
-		// The countdown to the next life, as in MainMenu (hearts are spent in the Bluetooth lobby here).
-		GameObject heartTime = Obj("HeartPlusTime", 150, 580);
-		Script<HeartPlusTime>(heartTime).mHeartPlusText = Text<SpriteText>("HeartPlusText", 150, 580, heartTime);
+		HeartCountdown(150, 580);
 
 		var tip = Script<BlackQuarkText>(Obj("BlackQuarkText", 0, 400));
 		tip.stBlackText = Text<SpriteText>("BlackSpriteText", 0, 400, tip.gameObject);

@@ -14,8 +14,7 @@ public static partial class Scenes
 		Script<StarMainGame>(Obj("StarBackGround2", 250, 500, 80));
 
 		// Lives: the countdown to the next one, and the notice of the time left (a panel a tap closes).
-		GameObject heartTime = Obj("HeartPlusTime", 250, 590);
-		Script<HeartPlusTime>(heartTime).mHeartPlusText = Text<SpriteText>("HeartPlusText", 250, 590, heartTime);
+		HeartCountdown(250, 590);
 		GameObject notice = Obj("HeartMissing", 0, 0, 1);
 		Box(notice, 600, 300, depth: 2);
 		var missing = Script<HeartMissing>(notice);
@@ -91,6 +90,13 @@ public static partial class Scenes
 		auto.mPrintQuarkObj = new[] { printBlue, printRed };
 		auto.mPrintQuarkMakePos = slots;
 		return anchors;
+	}
+
+	/// <summary>The countdown to the next life (MainMenu, and MainGame where the Bluetooth lobby spends hearts).</summary>
+	static void HeartCountdown(float x, float y)
+	{
+		GameObject heartTime = Obj("HeartPlusTime", x, y);
+		Script<HeartPlusTime>(heartTime).mHeartPlusText = Text<SpriteText>("HeartPlusText", x, y, heartTime);
 	}
 
 	/// <summary>Slot i of a 3 x 3 grid, 52 units apart, row by row from the top left, about its centre.</summary>
