@@ -57,9 +57,8 @@ public class DeadZoneLeft : MonoBehaviour
                         // filled.
                         if (Physics.Raycast(new Vector3(transform.position.x + 223, transform.position.y, transform.position.z + 10), Vector3.right, out hit, 15f) || Physics.Raycast(new Vector3(transform.position.x + 335, transform.position.y, transform.position.z + 10), Vector3.left, out hit, 25f))
                         {
-                            // Time accumulates only on frames where the pattern holds. Frames
-                            // where it breaks do not add time, but they do not reset the total
-                            // either; the total drops to zero only after a game-over or a pause.
+                            // Time accumulates only on frames where a pattern holds; a frame
+                            // where neither holds, a game-over or a pause sets it back to zero.
                             mCheckWaitTime = mCheckWaitTime + Time.deltaTime;
 
                             // && binds tighter than ||, so this reads (!mGameOverCheck &&
@@ -262,6 +261,10 @@ public class DeadZoneLeft : MonoBehaviour
                         GlobalData.mLeftOverCheck = true;
                     }
                 }
+            }
+            else
+            {
+                mCheckWaitTime = 0f;
             }
         }
         else

@@ -241,6 +241,10 @@ public class DeadZoneRight : MonoBehaviour
                     }
                 }
             }
+            else
+            {
+                mCheckWaitTime = 0f;
+            }
         }
         else
         {

@@ -61,8 +61,7 @@ public class DeadZoneUp : MonoBehaviour {
 							{
 									
 								// The timer builds up across frames only while this condition
-								// holds. Leaving the condition does not clear it, so partial waits
-								// carry over until a branch that resets it runs.
+								// or the wider check below holds; when neither does, it is cleared.
 								mCheckWaitTime = mCheckWaitTime + Time.deltaTime;
 								
 								// Both branches pick the same 4-second wait, so whether a slide is
@@ -139,23 +138,22 @@ public class DeadZoneUp : MonoBehaviour {
 
 				// The wider check is true when any column's top probe is empty while something
 				// sits below it in that column, or when any column's middle probe is empty while
-				// its lower upward probe hits. The nested && and || follow C# precedence, where &&
-				// binds tighter, and this decides the grouping.
-				if(!Physics.Raycast(new Vector3(transform.position.x -50, transform.position.y-176, transform.position.z+10), 
-						                    Vector3.down, out hit, 15) && ((Physics.Raycast(new Vector3(transform.position.x - 50, transform.position.y-227, transform.position.z+10), 
+				// its lower upward probe hits. Each column's test is grouped on its own.
+				if((!Physics.Raycast(new Vector3(transform.position.x -50, transform.position.y-176, transform.position.z+10), 
+						                    Vector3.down, out hit, 15) && (Physics.Raycast(new Vector3(transform.position.x - 50, transform.position.y-227, transform.position.z+10), 
 					                   Vector3.down, out hit, 15) ||
 						Physics.Raycast(new Vector3(transform.position.x - 50, transform.position.y-335, transform.position.z+10), 
-						                   Vector3.up, out hit, 25)) ||
+						                   Vector3.up, out hit, 25))) ||
 						(!Physics.Raycast(new Vector3(transform.position.x, transform.position.y-176, transform.position.z+10), 
-						                    Vector3.down, out hit, 15) && ((Physics.Raycast(new Vector3(transform.position.x, transform.position.y-227, transform.position.z+10), 
+						                    Vector3.down, out hit, 15) && (Physics.Raycast(new Vector3(transform.position.x, transform.position.y-227, transform.position.z+10), 
 						                   Vector3.down, out hit, 15) ||
 						Physics.Raycast(new Vector3(transform.position.x, transform.position.y-335, transform.position.z+10), 
-						                   Vector3.up, out hit, 25)) ||
+						                   Vector3.up, out hit, 25))) ||
 						 (!Physics.Raycast(new Vector3(transform.position.x + 50, transform.position.y-176, transform.position.z+10), 
-						                    Vector3.down, out hit, 15) && ((Physics.Raycast(new Vector3(transform.position.x + 50, transform.position.y-227, transform.position.z+10), 
+						                    Vector3.down, out hit, 15) && (Physics.Raycast(new Vector3(transform.position.x + 50, transform.position.y-227, transform.position.z+10), 
 						                   Vector3.down, out hit, 15) ||
 						Physics.Raycast(new Vector3(transform.position.x + 50, transform.position.y-335, transform.position.z+10), 
-						                   Vector3.up, out hit, 25)) ||
+						                   Vector3.up, out hit, 25))) ||
 						 (!Physics.Raycast(new Vector3(transform.position.x- 50, transform.position.y-227, transform.position.z+10), 
 						                    Vector3.down, out hit, 15) && Physics.Raycast(new Vector3(transform.position.x - 50, transform.position.y-335, transform.position.z+10), 
 						                   Vector3.up, out hit, 25) ||
@@ -164,7 +162,7 @@ public class DeadZoneUp : MonoBehaviour {
 						                   Vector3.up, out hit, 25) ||
 						   !Physics.Raycast(new Vector3(transform.position.x + 50, transform.position.y-227, transform.position.z+10), 
 						                    Vector3.down, out hit, 15) && Physics.Raycast(new Vector3(transform.position.x + 50, transform.position.y-335, transform.position.z+10), 
-						                   Vector3.up, out hit, 25)))))))))
+						                   Vector3.up, out hit, 25))))
 				{
 						mCheckWaitTime = mCheckWaitTime + Time.deltaTime;
 								
@@ -252,6 +250,10 @@ public class DeadZoneUp : MonoBehaviour {
 									}
 							}
 						}
+				}
+				else
+				{
+					mCheckWaitTime = 0;
 				}
 							
 			}
