@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.IO;
 using System.Xml;
+using System.Globalization;
 using System.Collections;
 
 /// <summary>
@@ -467,16 +468,16 @@ public class GlobalData{
 	void GlobalGameDataLevel(XmlNodeList childList)
 	{		
 		// Every child is expected to carry all six attributes; a missing one throws on .Value.
-		// float.Parse and int.Parse use the current culture, so a decimal comma or point in the
-		// file behaves differently by locale.
+		// The speeds and times are read with the invariant culture, so the file's decimal point
+		// reads the same on every device locale.
 		for(int i = 0; i < childList.Count; i++) {
 			XmlNode bookInfo = childList[i];	
 			GameData data;
 			data = new GameData();
-			data._BlockSlideSpeed = float.Parse(bookInfo.Attributes["BlockSlideSpeed"].Value);
-			data._BlockSlideDistance = float.Parse(bookInfo.Attributes["BlockSlideDistance"].Value);
-			data._BlockMoveSpeed = float.Parse(bookInfo.Attributes["BlockMoveSpeed"].Value);
-			data._BlockMoveTime = float.Parse(bookInfo.Attributes["BlockMoveTime"].Value);
+			data._BlockSlideSpeed = float.Parse(bookInfo.Attributes["BlockSlideSpeed"].Value, CultureInfo.InvariantCulture);
+			data._BlockSlideDistance = float.Parse(bookInfo.Attributes["BlockSlideDistance"].Value, CultureInfo.InvariantCulture);
+			data._BlockMoveSpeed = float.Parse(bookInfo.Attributes["BlockMoveSpeed"].Value, CultureInfo.InvariantCulture);
+			data._BlockMoveTime = float.Parse(bookInfo.Attributes["BlockMoveTime"].Value, CultureInfo.InvariantCulture);
 			data._HeartCnt = int.Parse(bookInfo.Attributes["HeartCnt"].Value);
 			data._HeartPlusTime = int.Parse(bookInfo.Attributes["HeartPlusTime"].Value);
 			
