@@ -245,6 +245,7 @@ public class MainGameTextMgr : MonoBehaviour {
 
 			// The second group is the sys-prefixed captions. They need the same hiding as the
 			// mAndroid group above, because both groups are filled together on Android.
+			sysAndroidStartText.active			= false;
 			sysAndroidSlideRightText.active		= false;
 			sysTeleportLeftText.active			= false;
 			sysFirstDeadzoneText.active			= false;

@@ -68,11 +68,12 @@ public class TutorialTests
 	[Fact]
 	public void StartTextBlinksAndCaptionsFollowTheDevice()
 	{
-		// Off Android: the sprite text, on for 50 frames, then off.
-		string pc = Run.Example("MainGame", "wait 0.75", "show", "wait 0.15", "show");
+		// Off Android: the sprite text, on for 50 frames, then off; the system-font start caption hidden.
+		string pc = Run.Example("MainGame", "wait 0.75", "show", "wait 0.15", "show", "show SysStartText");
 		Assert.Contains("text StartSpriteText: Touch to start", pc.Substring(0, pc.LastIndexOf("scene MainGame")));
 		Assert.DoesNotContain("text StartSpriteText:", pc.Substring(pc.LastIndexOf("scene MainGame")));
 		Assert.DoesNotContain("text AndroidStartText:", pc);
+		Assert.Contains("object SysStartText\nactive False", pc);
 
 		// Android: the system-font text and captions in the device language; the sprite set hidden.
 		string korean = Run.Example("MainGame --android --lang Korean", "wait 0.75", "show", "wait 0.15", "show");
