@@ -57,6 +57,8 @@ public class ScoreStarEffect : MonoBehaviour {
 					mBtnPuase.renderer.enabled = true;
 					mBtnPuase.collider.enabled = true;
 				}
+				// Alpha is restored before hiding, so the next activation starts opaque.
+				mColor.a = 1;
 				renderer.material.SetColor("_Color", mColor);
 				isEffect = false;
 				gameObject.SetActive(false);

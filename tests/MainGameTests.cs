@@ -88,7 +88,7 @@ public class MainGameTests
 	public void SingleClearScoresFourHundredAndTheScoreTurnsGoldPastTheHighScore()
 	{
 		string[] input = Swipes(8).Concat(new[] { "wait 1.3", "show", "show ScoreText", "show StarEffect", "wait 3.1", "show StarEffect" }).ToArray();
-		string output = Play("--seed 1", input);
+		string output = Play("--seed 1", input.Concat(Swipes(8)).Concat(new[] { "wait 0.5", "show ScoreStarEffect" }).ToArray());
 
 		Assert.Contains("sound mDeleteSound", output);
 		Assert.Contains("score 400", output);
@@ -97,6 +97,8 @@ public class MainGameTests
 		Assert.Contains("text color RGBA(1, 0.843, 0, 0.949)", output);
 		Assert.Contains("object StarEffect\nactive True", output);
 		Assert.Contains("object StarEffect\nactive False", output);
+		// The score effect faded out after the first clear shows again on the next one.
+		Assert.Contains("object ScoreStarEffect\nactive True", output);
 
 		string known = Run.Example("MainGame --seed 1", new[] { "pref MyHighScore 1000" }.Concat(Start).Concat(input).ToArray());
 		Assert.Contains("score 400", known);
