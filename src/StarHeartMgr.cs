@@ -152,6 +152,7 @@ public class StarHeartMgr : MonoBehaviour {
 					if(mRandom < 50){
 						gameObject.renderer.enabled = true;
 						gameObject.collider.enabled = true;
+						HeartCreateSound();
 					} else {
 						gameObject.renderer.enabled = false;
 						gameObject.collider.enabled = false;
@@ -203,9 +204,10 @@ public class StarHeartMgr : MonoBehaviour {
 		        		Instantiate(goHeart, goStar.transform.position, Quaternion.identity);
 	    			}
 	    			else{
+	    				isRandom = false;
 	    				Instantiate(goAttack, goStar.transform.position, Quaternion.identity);
-	        			// Versus: the tap only raises the speed-up flag for the active connection
-	        			// type.
+	        			// Versus: instead of a heart, the tap raises the speed-up flag for the active
+	        			// connection type.
 	        			if(GlobalData.mBluetoothCheck){
 	        				GlobalData.mBluetoothSpeedUp = true;
 	        			}
@@ -213,6 +215,7 @@ public class StarHeartMgr : MonoBehaviour {
 	        				GlobalData.mGoogleMultiSpeedUp = true;
 	        			}
 	    			}
+	        		mTime = 0;
 	        		gameObject.renderer.enabled = false;
 					gameObject.collider.enabled = false;
 					gameObject.transform.position = new Vector3(0,180,70);
