@@ -68,8 +68,8 @@ public class BlockManager : MonoBehaviour
 		mGuidLine[2] = GameObject.Find("RightGuidPoint");
 		mGuidLine[3] = GameObject.Find("DownGuidPoint");
 
-		mColor_40 = new Color(255f, 255f, 255f, 0.4f);
-		mColor_100 = new Color(255f, 255f, 255f, 1f);
+		mColor_40 = new Color(1f, 1f, 1f, 0.4f);
+		mColor_100 = new Color(1f, 1f, 1f, 1f);
 
 		// The loop stops before the last index, so only up, left and right start dimmed. Index 3
 		// (down) is set to full alpha on its own just below.
@@ -213,7 +213,6 @@ public class BlockManager : MonoBehaviour
 							BlockSlide ();
 							if (mGlobalData.isTutorial7) {
 								BlockMove ();
-								BlockSlide ();
 								BlockDestroy (); //블록 제거 확인
 								BlockAroundCheck ();
 							}
@@ -846,10 +845,7 @@ public class BlockManager : MonoBehaviour
 										AlphaValue(2);
 									}
 								}
-								// This runs after the anchor test, not as an else. When both
-								// match, this later teleport overwrites the earlier one in the
-								// same frame.
-								if (( GameObject.FindWithTag ("Block").transform.position.x) > 0 && mClickEndPos.x < mClickStartPos.x 
+								else if (( GameObject.FindWithTag ("Block").transform.position.x) > 0 && mClickEndPos.x < mClickStartPos.x 
 								    && (mClickStartPos.x - mClickEndPos.x) >= mBlockSlideDistance) {
 									mBlockPos = mBlockRightPos.transform.position;
 									transform.position = mBlockPos;

@@ -307,6 +307,11 @@ public class BluetoothMultiplayerAndroidDemoGui : MonoBehaviour
 							GameObject.Find("AcceptWaitText").renderer.enabled = true;
 						}
 					}
+					else
+					{
+						mBtnAcceptOver.SetActive(false);
+						mBtnAcceptParent.SetActive(true);
+					}
 				}
 			}
 		}
