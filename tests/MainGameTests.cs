@@ -146,5 +146,13 @@ public class MainGameTests
 		Assert.Contains("object StarHeart0\nactive False", output);
 		Assert.Contains("no object StarHeartText(Clone)", output);
 		Assert.Contains("no object StarHeartParticle(Clone)", output);
+
+		// StarHeart0, tapped 1.3 s into its first life, shows again on the triple combo for its full 1.5 s.
+		const string Up = "swipe 0 -400 0 -200";
+		string again = Play("--seed 28", Up, "wait 1.4", Up, "wait 1.5", Up, "wait 1.5", Up, "wait 4.25", Up, "wait 1.6", Up, "wait 1.5", Up, "wait 3.75",
+			"tap -151 -285", "wait 0.4667", Up, "wait 1.5", Up, "wait 1.6", Up, "wait 3", "show StarHeart0");
+		Assert.Contains("sound mGetHeartSound", again);
+		Assert.Contains("sound mTripleComboSound", again);
+		Assert.Contains("object StarHeart0\nactive True", again);
 	}
 }
