@@ -57,8 +57,9 @@ public class DeadZoneLeft : MonoBehaviour
                         // filled.
                         if (Physics.Raycast(new Vector3(transform.position.x + 223, transform.position.y, transform.position.z + 10), Vector3.right, out hit, 15f) || Physics.Raycast(new Vector3(transform.position.x + 335, transform.position.y, transform.position.z + 10), Vector3.left, out hit, 25f))
                         {
-                            // Time accumulates only on frames where a pattern holds; a frame
-                            // where neither holds, a game-over or a pause sets it back to zero.
+                            // Time accumulates only on frames where a pattern holds (the second
+                            // one while its zones are active); any other frame, a game-over or a
+                            // pause sets it back to zero.
                             mCheckWaitTime = mCheckWaitTime + Time.deltaTime;
 
                             // && binds tighter than ||, so this reads (!mGameOverCheck &&
@@ -260,6 +261,10 @@ public class DeadZoneLeft : MonoBehaviour
                         GlobalData.isDeadGameOver = true;
                         GlobalData.mLeftOverCheck = true;
                     }
+                }
+                else
+                {
+                    mCheckWaitTime = 0f;
                 }
             }
             else

@@ -240,6 +240,10 @@ public class DeadZoneRight : MonoBehaviour
                         GlobalData.mRightOverCheck = true;
                     }
                 }
+                else
+                {
+                    mCheckWaitTime = 0f;
+                }
             }
             else
             {
