@@ -113,6 +113,10 @@ public class MainGameTests
 
 		Assert.Equal(1, Run.Count(output, "sound mEndSound"));
 		Assert.Contains("object GameOverCore(Clone)\nactive True\nposition (0, 232, 69)", output);
+		// The left edge blocked after a slide left; sliding back breaks the block for a moment, and the wait starts again.
+		string left = Play("", "tap 250 180", "wait 1.6", "tap 250 180", "wait 1.3", "swipe 100 -400 -100 -400", "wait 1.5", "swipe -100 -400 100 -400",
+			"wait 2.9", "show GameOverCore(Clone)", "wait 2", "show GameOverCore(Clone)");
+		Assert.Contains("no object GameOverCore(Clone)\nsound mEndSound\nobject GameOverCore(Clone)\nactive True\nposition (-52, 180, 69)", left);
 	}
 
 	[Fact]
