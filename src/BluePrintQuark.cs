@@ -134,7 +134,7 @@ public class BluePrintQuark : MonoBehaviour {
 		{
 			// Seconds each step of the cycle lasts, taken from how many children the four print
 			// blocks hold together; the branch below always overwrites this first value.
-			float mChildDistance = (mPrintBlock.transform.childCount + mPrintBlock00.transform.childCount 
+			float mStepWaitTime = (mPrintBlock.transform.childCount + mPrintBlock00.transform.childCount 
 						+ mPrintBlock01.transform.childCount + mPrintBlock02.transform.childCount) / 2f;
 
 			// Below a half-count of 3 the wait per step becomes a quarter as long: 4 children give
@@ -143,17 +143,17 @@ public class BluePrintQuark : MonoBehaviour {
 			if(((mPrintBlock.transform.childCount + mPrintBlock00.transform.childCount + mPrintBlock01.transform.childCount 
 						+ mPrintBlock02.transform.childCount) / 2f) <= 3)
 			{
-				mChildDistance = ((mPrintBlock.transform.childCount + mPrintBlock00.transform.childCount + mPrintBlock01.transform.childCount 
+				mStepWaitTime = ((mPrintBlock.transform.childCount + mPrintBlock00.transform.childCount + mPrintBlock01.transform.childCount 
 						+ mPrintBlock02.transform.childCount) / 8f);
 			}
 			else
 			{
-				mChildDistance = ((mPrintBlock.transform.childCount + mPrintBlock00.transform.childCount + mPrintBlock01.transform.childCount 
+				mStepWaitTime = ((mPrintBlock.transform.childCount + mPrintBlock00.transform.childCount + mPrintBlock01.transform.childCount 
 						+ mPrintBlock02.transform.childCount) / 2f);
 			}
 
 			// 역 퀄크 안에 있는 블루 프린트 블럭이 멈추지 않는 경우가 존재 -> 강제로 멈추도록
-			if(mChildDistance <= 1.7f && mPrintBlock02.transform.childCount <= 0 &&
+			if(mStepWaitTime <= 1.7f && mPrintBlock02.transform.childCount <= 0 &&
 			   transform.position == mBluePrintPos04.transform.position)
 			{
 				mGlobalData.MoveUp = false;
@@ -165,7 +165,7 @@ public class BluePrintQuark : MonoBehaviour {
 			// becomes 0.25 seconds.
 			if(GlobalData.mPrintQuarkTwoMoveCheck)
 			{
-				mChildDistance /= 2;
+				mStepWaitTime /= 2;
 			}
 
 			RaycastHit hit;
@@ -196,12 +196,11 @@ public class BluePrintQuark : MonoBehaviour {
 							// Moves 300 units per second, so at 60 frames per second each frame
 							// covers 5 units.
 							mPos.y += 300 * Time.deltaTime;
-							mPos = new Vector3(mPos.x, mPos.y, mPos.z);						
 							transform.position = mPos;	
 						}						
 					}
 				}
-				if(GlobalData.mQuarkMoveWaitTime >= mChildDistance)
+				if(GlobalData.mQuarkMoveWaitTime >= mStepWaitTime)
 				{	
 					GlobalData.mQuarkMoveWaitTime = 0;
 					mGlobalData.MoveUp = false;
@@ -227,13 +226,12 @@ public class BluePrintQuark : MonoBehaviour {
 							if(!Physics.Raycast(transform.position, Vector3.right, out hit, 31))
 							{
 								mPos.x += 300 * Time.deltaTime;
-								mPos = new Vector3(mPos.x, mPos.y, mPos.z);						
 								transform.position = mPos;			
 							}						
 						}
 					}
 				}
-				if(GlobalData.mQuarkMoveWaitTime >= mChildDistance)
+				if(GlobalData.mQuarkMoveWaitTime >= mStepWaitTime)
 				{	
 					GlobalData.mQuarkMoveWaitTime = 0;
 					mGlobalData.MoveRight = false;
@@ -257,12 +255,11 @@ public class BluePrintQuark : MonoBehaviour {
 						if(!Physics.Raycast(transform.position, Vector3.down, out hit, 31))
 						{
 							mPos.y -= 300 * Time.deltaTime;
-							mPos = new Vector3(mPos.x, mPos.y, mPos.z);						
 							transform.position = mPos;		
 						}						
 					}
 				}
-				if(GlobalData.mQuarkMoveWaitTime >= mChildDistance)
+				if(GlobalData.mQuarkMoveWaitTime >= mStepWaitTime)
 				{	
 					GlobalData.mQuarkMoveWaitTime = 0;
 					mGlobalData.MoveDown = false;
@@ -288,13 +285,12 @@ public class BluePrintQuark : MonoBehaviour {
 							if(!Physics.Raycast(transform.position,Vector3.left, out hit, 31))
 							{
 								mPos.x -= 300 * Time.deltaTime;
-								mPos = new Vector3(mPos.x, mPos.y, mPos.z);						
 								transform.position = mPos;				
 							}						
 						}
 					}
 				}
-				if(GlobalData.mQuarkMoveWaitTime >= mChildDistance)
+				if(GlobalData.mQuarkMoveWaitTime >= mStepWaitTime)
 				{	
 					GlobalData.mQuarkMoveWaitTime = 0;
 					mGlobalData.MoveLeft = false;
