@@ -282,7 +282,7 @@ public class TutorialMgr : MonoBehaviour
         {
             if (mPointColor.a <= 1.0f)
             {
-                mPointColor.a += 5E-3F;
+                mPointColor.a += 0.005f;
 
                 mPoint.renderer.material.color = mPointColor;
             }
@@ -339,7 +339,7 @@ public class TutorialMgr : MonoBehaviour
         {
             if (this.collider.enabled == true)
             {
-                mNoTouchTime += 4E-3F;
+                mNoTouchTime += 0.004f;
 
                 if (mNoTouchTime >= 1.0f)
                 {
