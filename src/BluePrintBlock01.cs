@@ -36,8 +36,8 @@ public class BluePrintBlock01 : MonoBehaviour {
                 if (transforms[i].transform.Find("QuarkBlueHit01").renderer.enabled == true) {
                     transforms[i].transform.Find("QuarkBlueHit01").renderer.enabled = false;
                     transforms[i].transform.Find("QuarkBlueHit02").renderer.enabled = false;
-                    BluePrintQuark mParent = transforms[i].GetComponent(typeof(BluePrintQuark)) as BluePrintQuark;
-                    mParent.PrintQuarkCnt--;                    
+                    BluePrintQuark mBluePrintQuark = transforms[i].GetComponent(typeof(BluePrintQuark)) as BluePrintQuark;
+                    mBluePrintQuark.PrintQuarkCnt--;                    
                 }
 
                 // Marker 02 shown on its own is moved to 01 rather than cleared. A part goes 02,
@@ -45,8 +45,8 @@ public class BluePrintBlock01 : MonoBehaviour {
                 if (transforms[i].transform.Find("QuarkBlueHit02").renderer.enabled == true) {
                     transforms[i].transform.Find("QuarkBlueHit01").renderer.enabled = true;
                     transforms[i].transform.Find("QuarkBlueHit02").renderer.enabled = false;
-                    BluePrintQuark mParent  = transforms[i].GetComponent(typeof(BluePrintQuark)) as BluePrintQuark;
-                    mParent.PrintQuarkCnt--;                    
+                    BluePrintQuark mBluePrintQuark = transforms[i].GetComponent(typeof(BluePrintQuark)) as BluePrintQuark;
+                    mBluePrintQuark.PrintQuarkCnt--;                    
                 }
             }
 
@@ -60,15 +60,15 @@ public class BluePrintBlock01 : MonoBehaviour {
                 if (transforms[i].transform.Find("QuarkRedHit01").renderer.enabled == true) {
                     transforms[i].transform.Find("QuarkRedHit01").renderer.enabled = false;
                     transforms[i].transform.Find("QuarkRedHit02").renderer.enabled = false;
-                    BluePrintQuark mParent = transforms[i].GetComponent(typeof(BluePrintQuark)) as BluePrintQuark;
-                    mParent.PrintQuarkCnt--;
+                    BluePrintQuark mBluePrintQuark = transforms[i].GetComponent(typeof(BluePrintQuark)) as BluePrintQuark;
+                    mBluePrintQuark.PrintQuarkCnt--;
                 }
 
                 if (transforms[i].transform.Find("QuarkRedHit02").renderer.enabled == true) {
                     transforms[i].transform.Find("QuarkRedHit01").renderer.enabled = true;
                     transforms[i].transform.Find("QuarkRedHit02").renderer.enabled = false;
-                    BluePrintQuark mParent = transforms[i].GetComponent(typeof(BluePrintQuark)) as BluePrintQuark;
-                    mParent.PrintQuarkCnt--;
+                    BluePrintQuark mBluePrintQuark = transforms[i].GetComponent(typeof(BluePrintQuark)) as BluePrintQuark;
+                    mBluePrintQuark.PrintQuarkCnt--;
                 }
             }
         }
