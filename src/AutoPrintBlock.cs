@@ -31,7 +31,7 @@ public class AutoPrintBlock : MonoBehaviour {
 						mPrintBlockEffect00.renderer.enabled = true;
 						mQuarkDeleteWaitTime = 0;
 
-						BluePrintQuark BluePrintQuark;
+						BluePrintQuark mBluePrintQuark;
 						
 						Transform[] trs = gameObject.GetComponentsInChildren<Transform>();
 
@@ -56,18 +56,18 @@ public class AutoPrintBlock : MonoBehaviour {
 												trs [i].transform.Find ("QuarkBlueHit01").renderer.enabled = false;
 												trs [i].transform.Find ("QuarkBlueHit02").renderer.enabled = false;
 						
-												BluePrintQuark = (BluePrintQuark)trs [i].GetComponent (typeof(BluePrintQuark));
+												mBluePrintQuark = (BluePrintQuark)trs [i].GetComponent (typeof(BluePrintQuark));
 						
-												BluePrintQuark.PrintQuarkCnt--;
+												mBluePrintQuark.PrintQuarkCnt--;
 								}
 
 								if (trs [i].transform.Find ("QuarkBlueHit02").renderer.enabled) {
 												trs [i].transform.Find ("QuarkBlueHit01").renderer.enabled = true;
 												trs [i].transform.Find ("QuarkBlueHit02").renderer.enabled = false;
 						
-												BluePrintQuark = (BluePrintQuark)trs [i].GetComponent (typeof(BluePrintQuark));
+												mBluePrintQuark = (BluePrintQuark)trs [i].GetComponent (typeof(BluePrintQuark));
 						
-												BluePrintQuark.PrintQuarkCnt--;
+												mBluePrintQuark.PrintQuarkCnt--;
 								}
 							}
 							//赤
@@ -82,18 +82,18 @@ public class AutoPrintBlock : MonoBehaviour {
 										trs [i].transform.Find ("QuarkRedHit01").renderer.enabled = false;
 										trs [i].transform.Find ("QuarkRedHit02").renderer.enabled = false;
 						
-										BluePrintQuark = (BluePrintQuark)trs [i].GetComponent (typeof(BluePrintQuark));
+										mBluePrintQuark = (BluePrintQuark)trs [i].GetComponent (typeof(BluePrintQuark));
 						
-										BluePrintQuark.PrintQuarkCnt--;
+										mBluePrintQuark.PrintQuarkCnt--;
 								}
 				
 								if (trs [i].transform.Find ("QuarkRedHit02").renderer.enabled) {
 										trs [i].transform.Find ("QuarkRedHit01").renderer.enabled = true;
 										trs [i].transform.Find ("QuarkRedHit02").renderer.enabled = false;
 						
-										BluePrintQuark = (BluePrintQuark)trs [i].GetComponent (typeof(BluePrintQuark));
+										mBluePrintQuark = (BluePrintQuark)trs [i].GetComponent (typeof(BluePrintQuark));
 						
-										BluePrintQuark.PrintQuarkCnt--;
+										mBluePrintQuark.PrintQuarkCnt--;
 								}
 							}
 						}
