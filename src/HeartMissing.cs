@@ -25,63 +25,63 @@ public class HeartMissing : MonoBehaviour {
         // the hour (and past midnight) as HeartPlusTime does and taken within the heart time. Abs
         // keeps the result non-negative. Example: mHeartPlusTime 20, saved 10:50, now 11:05 gives
         // |19 - 15| = 4.
-        int tempMinute = (System.DateTime.Now.Hour - PlayerPrefs.GetInt("Hour") + 24) % 24 * 60 + System.DateTime.Now.Minute - PlayerPrefs.GetInt("Minute");
-        int tempInt = System.Math.Abs((mGlobalData.mHeartPlusTime - 1) - tempMinute % mGlobalData.mHeartPlusTime);
+        int passedMinute = (System.DateTime.Now.Hour - PlayerPrefs.GetInt("Hour") + 24) % 24 * 60 + System.DateTime.Now.Minute - PlayerPrefs.GetInt("Minute");
+        int leftMinute = System.Math.Abs((mGlobalData.mHeartPlusTime - 1) - passedMinute % mGlobalData.mHeartPlusTime);
         // Seconds count down within the current minute. At second 5 this shows 54. It has no zero
         // padding.
-        int tempInt2 = 59 - (System.DateTime.Now.Second);
+        int leftSecond = 59 - (System.DateTime.Now.Second);
 
         // Korean, Arabic, Japanese and Chinese on Android use mAndroidHeartText. Everything else
         // uses mPcHeartText, and the unused text object is hidden.
         if(Application.platform == RuntimePlatform.Android) {
             if (Application.systemLanguage == SystemLanguage.Korean) {
                 stringBuilder.Append("+1 생명 추가 까지\n");
-                stringBuilder.Append(tempInt);
+                stringBuilder.Append(leftMinute);
                 stringBuilder.Append(":");
-                stringBuilder.Append(tempInt2);
+                stringBuilder.Append(leftSecond);
                 mAndroidHeartText.Text = stringBuilder.ToString();
 
                 mPcHeartText.gameObject.SetActive(false);
             } else if (Application.systemLanguage == SystemLanguage.Arabic) {
                 // Seconds come before minutes in this branch.
                 stringBuilder.Append("+1 الحياة \n");
-                stringBuilder.Append(tempInt2);
+                stringBuilder.Append(leftSecond);
                 stringBuilder.Append(":");
-                stringBuilder.Append(tempInt);
+                stringBuilder.Append(leftMinute);
                 stringBuilder.Append(" يرجى الانتظار");
                 mAndroidHeartText.Text = stringBuilder.ToString();
 
                 mPcHeartText.gameObject.SetActive(false);
             } else if (Application.systemLanguage == SystemLanguage.Japanese) {
                 stringBuilder.Append("+1 生命 追加\n");
-                stringBuilder.Append(tempInt);
+                stringBuilder.Append(leftMinute);
                 stringBuilder.Append(":");
-                stringBuilder.Append(tempInt2);
+                stringBuilder.Append(leftSecond);
                 stringBuilder.Append(" お待ちください");
                 mAndroidHeartText.Text = stringBuilder.ToString();
 
                 mPcHeartText.gameObject.SetActive(false);
             } else if (Application.systemLanguage == SystemLanguage.Chinese) {
                 stringBuilder.Append("请等待 +1 生命\n");
-                stringBuilder.Append(tempInt);
+                stringBuilder.Append(leftMinute);
                 stringBuilder.Append(":");
-                stringBuilder.Append(tempInt2);
+                stringBuilder.Append(leftSecond);
                 mAndroidHeartText.Text = stringBuilder.ToString();
 
                 mPcHeartText.gameObject.SetActive(false);
             } else {
-                stringBuilder.Append(tempInt);
+                stringBuilder.Append(leftMinute);
                 stringBuilder.Append(":");
-                stringBuilder.Append(tempInt2);
+                stringBuilder.Append(leftSecond);
                 stringBuilder.Append(" till +1 life.");
                 mPcHeartText.Text = stringBuilder.ToString();
 
                 mAndroidHeartText.gameObject.SetActive(false);
             }
         } else {
-            stringBuilder.Append(tempInt);
+            stringBuilder.Append(leftMinute);
             stringBuilder.Append(":");
-            stringBuilder.Append(tempInt2);
+            stringBuilder.Append(leftSecond);
             stringBuilder.Append(" till +1 life.");
             mPcHeartText.Text = stringBuilder.ToString();
             mAndroidHeartText.gameObject.SetActive(false);
