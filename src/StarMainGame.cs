@@ -44,27 +44,27 @@ public class StarMainGame : MonoBehaviour {
 	if(!transform.name.Equals("StarBackGround3(Clone)")){
 	// Inclusive 0..100: 0-10 (11 of 101) enlarge to 1.6, 11-70 shrink to 0.6, the rest keep their
 	// scale.
-	int isScaleBig = Random.Range(0,101);
+	int scaleRnd = Random.Range(0,101);
 	
 		// All three score bands scale the same way; totals above 3,600,000 get no scaling.
 		if(PlayerPrefs.GetInt("MyTotalScore") > 500000 && PlayerPrefs.GetInt("MyTotalScore") <= 3600000){
-			if(isScaleBig <= 10){
+			if(scaleRnd <= 10){
 				transform.localScale = new Vector3(1.6f, 1.6f, 1);
-			} else if(isScaleBig <= 70){
+			} else if(scaleRnd <= 70){
 				transform.localScale = new Vector3(0.6f, 0.6f, 1);
 			}
 		}
 		else if(PlayerPrefs.GetInt("MyTotalScore") <= 50000){
-			if(isScaleBig <= 10){
+			if(scaleRnd <= 10){
 				transform.localScale = new Vector3(1.6f, 1.6f, 1);
-			} else if(isScaleBig <= 70){
+			} else if(scaleRnd <= 70){
 				transform.localScale = new Vector3(0.6f, 0.6f, 1);
 			}
 		}
 		else if(PlayerPrefs.GetInt("MyTotalScore") <= 500000){
-			if(isScaleBig <= 10){
+			if(scaleRnd <= 10){
 				transform.localScale = new Vector3(1.6f, 1.6f, 1);
-			} else if(isScaleBig <= 70){
+			} else if(scaleRnd <= 70){
 				transform.localScale = new Vector3(0.6f, 0.6f, 1);
 			}
 		}
