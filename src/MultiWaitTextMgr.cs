@@ -35,7 +35,7 @@ public class MultiWaitTextMgr : MonoBehaviour
 	private Texture2D textureYouImage;
 	
 	
-	private string temp;
+	private string sReceivedMessage;
 				
 	bool isCorutine = false;
 	
@@ -255,16 +255,15 @@ public class MultiWaitTextMgr : MonoBehaviour
 	
 	public void onSendMessage(string senderParticipantId, byte[] message)
 	{
-		string sMessageString = System.Text.Encoding.UTF8.GetString(message);
-		temp = sMessageString;
+		sReceivedMessage = System.Text.Encoding.UTF8.GetString(message);
 		
 		// Ordinal comparison, so matching the "name" prefix does not depend on culture.
-		if(temp.StartsWith("name", System.StringComparison.Ordinal))
+		if(sReceivedMessage.StartsWith("name", System.StringComparison.Ordinal))
 		{
 			mPlayer1.Text = mGlobalData.sMyName;
-			mPlayer2.Text = temp.Substring(4);
+			mPlayer2.Text = sReceivedMessage.Substring(4);
 			
-			mGlobalData.sYouName = temp.Substring(4);
+			mGlobalData.sYouName = sReceivedMessage.Substring(4);
 		}
 		else if(textureMyImage == null && textureYouImage == null && !isCorutine)
 		{
@@ -273,7 +272,7 @@ public class MultiWaitTextMgr : MonoBehaviour
 			textureMyImage = new Texture2D(192, 192);
 			textureYouImage = new Texture2D(192, 192);
 			isCorutine = true;
-			StartCoroutine(LoadMyImage (mGlobalData.sImageURL, temp));
+			StartCoroutine(LoadMyImage (mGlobalData.sImageURL, sReceivedMessage));
 		}
 		
 		GameObject.Find("VsText").renderer.enabled = true;
