@@ -471,15 +471,15 @@ public class GlobalData{
 		// The speeds and times are read with the invariant culture, so the file's decimal point
 		// reads the same on every device locale.
 		for(int i = 0; i < childList.Count; i++) {
-			XmlNode bookInfo = childList[i];	
+			XmlNode levelInfo = childList[i];	
 			GameData data;
 			data = new GameData();
-			data._BlockSlideSpeed = float.Parse(bookInfo.Attributes["BlockSlideSpeed"].Value, CultureInfo.InvariantCulture);
-			data._BlockSlideDistance = float.Parse(bookInfo.Attributes["BlockSlideDistance"].Value, CultureInfo.InvariantCulture);
-			data._BlockMoveSpeed = float.Parse(bookInfo.Attributes["BlockMoveSpeed"].Value, CultureInfo.InvariantCulture);
-			data._BlockMoveTime = float.Parse(bookInfo.Attributes["BlockMoveTime"].Value, CultureInfo.InvariantCulture);
-			data._HeartCnt = int.Parse(bookInfo.Attributes["HeartCnt"].Value);
-			data._HeartPlusTime = int.Parse(bookInfo.Attributes["HeartPlusTime"].Value);
+			data._BlockSlideSpeed = float.Parse(levelInfo.Attributes["BlockSlideSpeed"].Value, CultureInfo.InvariantCulture);
+			data._BlockSlideDistance = float.Parse(levelInfo.Attributes["BlockSlideDistance"].Value, CultureInfo.InvariantCulture);
+			data._BlockMoveSpeed = float.Parse(levelInfo.Attributes["BlockMoveSpeed"].Value, CultureInfo.InvariantCulture);
+			data._BlockMoveTime = float.Parse(levelInfo.Attributes["BlockMoveTime"].Value, CultureInfo.InvariantCulture);
+			data._HeartCnt = int.Parse(levelInfo.Attributes["HeartCnt"].Value);
+			data._HeartPlusTime = int.Parse(levelInfo.Attributes["HeartPlusTime"].Value);
 			
 			// Each row overwrites these fields, so after loading they hold the last row's values.
 			// Every row is still kept in mGlobalGameDataLevelList.
