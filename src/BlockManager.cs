@@ -714,7 +714,7 @@ public class BlockManager : MonoBehaviour
 						}
 					} else {
 						// In normal play a swipe sets the delete wait to 0, and a tap sets it to
-						// 2.4 (line 794).
+						// 2.4 below.
 						if ((Mathf.Abs (mClickStartPos.y - mClickEndPos.y)) > (Mathf.Abs (mClickStartPos.x - mClickEndPos.x))
 							&& (Mathf.Abs (mClickStartPos.y - mClickEndPos.y)) >= mBlockSlideDistance) {
 							
