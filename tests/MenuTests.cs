@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
-/// <summary>The menu demo, the single-play transition and lives (jobs 11-13).</summary>
+/// <summary>The menu demo, the single-play transition and lives.</summary>
 public class MenuTests
 {
 	static string Place(string output, string name, string position)

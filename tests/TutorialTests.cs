@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-/// <summary>Job 10: the tutorial that a first MainGame plays (TutorialMgr, MainGameTextMgr, StartText).</summary>
+/// <summary>The tutorial that a first MainGame plays (TutorialMgr, MainGameTextMgr, StartText).</summary>
 public class TutorialTests
 {
 	// From a fresh start to step 1: the intro fades in, a touch starts the fast demo, its clear brings step 1's block.

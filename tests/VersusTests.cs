@@ -5,7 +5,7 @@ public class VersusTests
 	const string Bluetooth = "MainGame --versus bluetooth";
 	const string Google = "MainMenu --versus google";
 
-	// Job 14: hosting, then the other phone joins; the countdown follows.
+	// Hosting, then the other phone joins; the countdown follows.
 	[Fact]
 	public void AcceptListensThenServesThenMakesTheActorAndTheJoinStartsTheMatchOnce()
 	{
@@ -80,7 +80,7 @@ public class VersusTests
 
 	const string Match = "tap -150 0\nwait 0.1\nbt join Bob\nwait 4.2";
 
-	// Job 15: this phone's triple clear ends the round: BluePrintBlock02 clears the 18 overlaps and raises the round-end flag.
+	// This phone's triple clear ends the round: BluePrintBlock02 clears the 18 overlaps and raises the round-end flag.
 	[Fact]
 	public void TripleClearShowsTheWinScreenWithBothColumnsTimeAndStars()
 	{
@@ -123,7 +123,7 @@ public class VersusTests
 		Assert.Contains("object BluetoothEnd\nactive False", before);
 	}
 
-	// Job 16: the room is connected; names and image addresses are exchanged.
+	// The room is connected; names and image addresses are exchanged.
 	[Fact]
 	public void ConnectedRoomCountsDownSendsNameAndAddressForTwoSecondsThenStartsTheGame()
 	{
