@@ -10,7 +10,7 @@ public static partial class Scenes
 		foreach (string side in new[] { "Up", "Left", "Right", "Down" }) Obj(side + "GuidPoint", side == "Left" ? -130 : side == "Right" ? 130 : 0, side == "Up" ? 300 : side == "Down" ? 60 : 180);
 		Anchor("BlockUpPos", 0, 430); Anchor("BlockDownPos", 0, -370); Anchor("BlockLeftPos", -250, 180); Anchor("BlockRightPos", 250, 180);
 
-		var startText = Script<global::StartText>(Obj("StartText", 0, -200));
+		var startText = Script<StartText>(Obj("StartText", 0, -200));
 		startText.stStartText = Text<SpriteText>("StartSpriteText", 0, -200, startText.gameObject);
 		startText.stStartText.Text = "Touch to start";
 		startText.sysStartText = Text<SysFontText>("StartSysText", 0, -200, startText.gameObject);
